@@ -20,7 +20,6 @@ using System.Security.Policy;
 using System.Security.Principal;
 using MySql.Data.MySqlClient;
 
-using static TALTAREL.CV_methods;
 using System.Security.Cryptography.X509Certificates;
 
 namespace TALTAREL

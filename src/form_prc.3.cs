@@ -378,7 +378,6 @@ namespace TALTAREL
             }
         }
 
-        static int licz_porz = 0;
 
         /// <summary>
         /// Called by PrintDocument once per page. All paging state lives in static fields

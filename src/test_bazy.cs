@@ -12,7 +12,7 @@ namespace TALTAREL
     /// Static helpers that describe the program's database: the tables of each database, the
     /// indexes wanted on them, and the settings columns.
     /// </summary>
-    class test_bazy
+    partial class test_bazy
     {
 
         /// <summary>
