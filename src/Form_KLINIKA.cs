@@ -3401,11 +3401,11 @@ namespace TALTAREL
             grid_rec.Columns["stat_opis"].Width = 180;
             grid_rec.Columns["stat_opis"].Visible = true;
 
-            grid_rec.Columns["Zlecenie"].DisplayIndex = 3;
-            grid_rec.Columns["Zlecenie"].HeaderText = "Zlec.";
-            grid_rec.Columns["Zlecenie"].Width = 45;
-            grid_rec.Columns["Zlecenie"].Visible = true;
-            grid_rec.Columns["Zlecenie"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            grid_rec.Columns["zlecenie"].DisplayIndex = 3;
+            grid_rec.Columns["zlecenie"].HeaderText = "Zlec.";
+            grid_rec.Columns["zlecenie"].Width = 45;
+            grid_rec.Columns["zlecenie"].Visible = true;
+            grid_rec.Columns["zlecenie"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 
 
             grid_rec.Columns["pacjent"].DisplayIndex = 10;
@@ -4175,11 +4175,11 @@ namespace TALTAREL
                 grid_main.Columns[k].Visible = false;
             }
 
-            grid_main.Columns["Zlecenie"].DisplayIndex = 0;
-            grid_main.Columns["Zlecenie"].HeaderText = "Zlec.";
-            grid_main.Columns["Zlecenie"].Width = 45;
-            grid_main.Columns["Zlecenie"].Visible = true;
-            grid_main.Columns["Zlecenie"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            grid_main.Columns["zlecenie"].DisplayIndex = 0;
+            grid_main.Columns["zlecenie"].HeaderText = "Zlec.";
+            grid_main.Columns["zlecenie"].Width = 45;
+            grid_main.Columns["zlecenie"].Visible = true;
+            grid_main.Columns["zlecenie"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 
             grid_main.Columns["data_start"].DisplayIndex = 1;
             grid_main.Columns["data_start"].HeaderText = "z dnia";
