@@ -42,6 +42,16 @@ namespace TALTAREL
             grid1.DataSource = t_sms;
         }
 
+        private void form_SMS_Load(object sender, EventArgs e)
+        {
+            string[,] kol = { { "telefon", "Telefon" }, { "opis", "Opis" }, { "tresc", "Treść SMS-a" }, { "stopka", "Stopka" }, { "term_waz", "Ważny do" } };
+            for (int i = 0; i < kol.GetLength(0); i++)
+            {
+                if (grid1.Columns[kol[i, 0]] != null) { grid1.Columns[kol[i, 0]].HeaderText = kol[i, 1]; }
+            }
+            if (grid1.Columns["tresc"] != null) { grid1.Columns["tresc"].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill; }
+        }
+
         /// <summary>
         /// Tworzy SMS-y z przypomnieniem dla wizyt wybranego dnia: pacjenci ze zgodą na SMS
         /// i numerem komórki, bez numerów z listy blokowanych (blok_SMS).
@@ -225,6 +235,7 @@ namespace TALTAREL
             this.Name = "form_SMS";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Generator SMS-ów";
+            this.Load += new System.EventHandler(this.form_SMS_Load);
             ((System.ComponentModel.ISupportInitialize)(this.grid1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
