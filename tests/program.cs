@@ -45,6 +45,7 @@ namespace TALTAREL.Tests
         {
             przygotuj(baza, nowa);
             if (okna.akt == null) new okna();
+            Form_KLINIKA.state = "START";   // stan statyczny: każdy start jak nowy proces
             return new Form_KLINIKA();
         }
 
