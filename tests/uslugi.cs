@@ -1,0 +1,42 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TALTAREL.Tests
+{
+    public class uslugi
+    {
+        [Fact]
+        public void nowa_kategoria_i_nowa_usluga_zapisane_z_katalogu_uslug()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = program.start("t_usl", true))
+            {
+                Assert.Equal("USER", program.zaloguj(f, "0000", "0000"));
+                program.wywolaj(f, "bt_usl_Click", f, EventArgs.Empty);
+                Form usl = Application.OpenForms.Cast<Form>().First(x => x is form_usl);
+                ok.gdy("form_kat", k =>
+                {
+                    program.wywolaj(k, "lb_new_LinkClicked", k, null);
+                    program.pole<TextBox>(k, "tb_kat").Text = "LAS";
+                    program.pole<TextBox>(k, "tb_naz").Text = "Laser";
+                    program.wywolaj(k, "lb_save_LinkClicked", k, null);
+                    k.Close();
+                });
+                program.wywolaj(usl, "bt_kat_Click", usl, EventArgs.Empty);
+                Assert.Equal("Laser", program.sql1("t_usl", "SELECT nazwa FROM CV_KAT WHERE kategoria='LAS'"));
+
+                program.wywolaj(usl, "lb_new_LinkClicked", usl, null);
+                program.pole<TextBox>(usl, "tb_kod").Text = "L01";
+                program.pole<RichTextBox>(usl, "rt_opis").Text = "Zabieg laserowy";
+                program.pole<TextBox>(usl, "tb_netto").Text = "100.00";
+                Assert.Equal("123.00", program.pole<TextBox>(usl, "tb_brutto").Text);
+                program.wywolaj(usl, "lb_save_LinkClicked", usl, null);
+                Assert.Contains("Zmiany zostały zapisane...", ok.komunikaty);
+                Assert.Equal(100m, program.sql1("t_usl", "SELECT cena FROM CV_USLUGI WHERE kod='L01'"));
+                usl.Close();
+            }
+        }
+    }
+}
