@@ -83,6 +83,8 @@ namespace TALTAREL
                     val = p_set[key].ToString();
                 }
                 int nr = dg_par.Rows.Add(key, val);
+                // wartość początkowa - zapisywane są tylko zmienione
+                dg_par.Rows[nr].Tag = val;
                 DataGridViewCell cell = dg_par.Rows[nr].Cells["wartosc"];
                 if (Array.IndexOf(par_licencja, key) >= 0)
                 {
@@ -175,7 +177,7 @@ namespace TALTAREL
             {
                 string key = r.Cells["klucz"].Value.ToString();
                 string val = (r.Cells["wartosc"].Value ?? "").ToString();
-                if (Array.IndexOf(par_licencja, key) >= 0)
+                if (Array.IndexOf(par_licencja, key) >= 0 || val == r.Tag.ToString())
                     continue;
                 if (key.StartsWith("sq_"))
                 {
