@@ -46,7 +46,7 @@ namespace TALTAREL
             rt_do.Text = "";
             foreach (Form frm in fc)
             {
-                if (frm.Name == "CMV_CHAT")
+                if (frm.Name == "MAIN_CHAT")
                 {
                     StartPosition = FormStartPosition.Manual;
                     this.Top = 100;
@@ -194,7 +194,7 @@ namespace TALTAREL
             string nzl = "";
 
             string imei = "000000000000000";
-            string sel = "SELECT imei FROM CV_PRA WHERE kod=" + adr.ToString();
+            string sel = "SELECT mac_imei FROM CV_PRA WHERE kod=" + adr.ToString();
             try { sc.Open(); }
             catch { }
             if (sc.State == System.Data.ConnectionState.Open)

@@ -94,7 +94,7 @@ namespace TALTAREL
 
             handle = this.Handle;
 
-            ShowWindow(handle, SW_SHOWNOACTIVATE);
+            try { ShowWindow(handle, SW_SHOWNOACTIVATE); } catch { }  // Mono: ShowWindow z user32.dll nie istnieje
 
             init();
             timer1.Tick += new EventHandler(timer1_Tick);
@@ -120,17 +120,17 @@ namespace TALTAREL
             {
                 if (tryb == "MAN")
                 {
-                    s = "SELECT COUNT(*) FROM SRV_MINE WHERE zlecenie=" + zlc.ToString() + " AND pracownik=" + akt_user.kod.ToString();
+                    s = "SELECT COUNT(*) FROM CV_MINE WHERE zlecenie=" + zlc.ToString() + " AND pracownik=" + akt_user.kod.ToString();
                     cmd = new MySqlCommand(s, sc);
                     int lg = 0;
                     try { lg = Convert.ToInt32(cmd.ExecuteScalar()); } catch { }
                     if (lg == 0)
                     {
-                        s = "INSERT INTO SRV_MINE (zlecenie, status, pracownik) VALUES (" + zlc.ToString() + ", 'T', " + akt_user.kod.ToString() + ")";
+                        s = "INSERT INTO CV_MINE (zlecenie, status, pracownik) VALUES (" + zlc.ToString() + ", 'T', " + akt_user.kod.ToString() + ")";
                     }
                     else
                     {
-                        s = "UPDATE SRV_MINE SET status='T' WHERE zlecenie=" + zlc.ToString() + " AND pracownik=" + akt_user.kod.ToString();
+                        s = "UPDATE CV_MINE SET status='T' WHERE zlecenie=" + zlc.ToString() + " AND pracownik=" + akt_user.kod.ToString();
                     }
                     cmd = new MySqlCommand(s, sc);
                     cmd.ExecuteNonQuery();
@@ -140,14 +140,14 @@ namespace TALTAREL
                 string ram_inf = "";
                 if (zlc > 0)
                 {
-                    s = "SELECT tz.zlecenie, tz.typ_zlec, tz.data, tz.nabywca, tz.osoba, tz.tel_osoba, tz.em_osoba, ";
-                    s += "tz.uwagi, tz.stan_opis, tz.diagnoza, tz.info, ";
-                    s += "tp.pozycja, tp.marka, tp.model, tp.wersja, tp.nr_rej, tp.nr_nadwoz, ";
+                    s = "SELECT tz.zlecenie, tz.status AS typ_zlec, tz.data_start AS data, tp.platnik AS nabywca, CONCAT(tp.imie,' ',tp.nazwisko) AS osoba, tp.komorka AS tel_osoba, tp.email AS em_osoba, ";
+                    s += "tz.opis AS uwagi, tp.leki AS stan_opis, tp.uczulenia AS diagnoza, tp.info, ";
+                    s += "tz.pacjent AS pozycja, tp.imie AS marka, tp.nazwisko AS model, tp.pesel AS wersja, tp.komorka AS nr_rej, tp.email AS nr_nadwoz, ";
                     s += "CONCAT(tk.nazwa_1,' ',tk.nazwa_2) AS ktr_opis, ";
-                    s += "(SELECT COUNT(*) FROM SRV_ZLEC_DET WHERE zlecenie=" + zlc.ToString() + " AND ext_op='T') AS ile_ext ";
-                    s += "FROM SRV_ZLECENIA tz ";
-                    s += "LEFT JOIN SRV_POJAZDY tp ON tp.pozycja=tz.pozycja ";
-                    s += "LEFT JOIN CV_ODB tk ON tk.kod=tz.nabywca ";
+                    s += "0 AS ile_ext ";    // pozycje CV_ZLEC_DET nie mają operacji zewnętrznych (ext_op)
+                    s += "FROM CV_ZLECENIA tz ";
+                    s += "LEFT JOIN CV_PACJENT tp ON tp.kod=tz.pacjent ";
+                    s += "LEFT JOIN CV_FIRMY tk ON tk.kod=tp.platnik ";
                     s += "WHERE zlecenie=" + zlc.ToString();
 
                     cmd = new MySqlCommand(s, sc);
@@ -192,11 +192,11 @@ namespace TALTAREL
                 }
                 else
                 {
-                    s = "SELECT tp.pozycja, tp.marka, tp.model, tp.wersja, tp.nr_rej, tp.nr_nadwoz, tp.wlasciciel, ";
+                    s = "SELECT tp.kod AS pozycja, tp.imie AS marka, tp.nazwisko AS model, tp.pesel AS wersja, tp.komorka AS nr_rej, tp.email AS nr_nadwoz, tp.platnik AS wlasciciel, ";
                     s += "CONCAT(tk.nazwa_1,' ',tk.nazwa_2) AS ktr_opis ";
-                    s += "LEFT JOIN SRV_POJAZDY tp ON tp.pozycja=tz.pozycja ";
-                    s += "LEFT JOIN CV_ODB tk ON tk.kod=tz.nabywca ";
-                    s += "WHERE pozycja=" + pzc.ToString();
+                    s += "FROM CV_PACJENT tp ";
+                    s += "LEFT JOIN CV_FIRMY tk ON tk.kod=tp.platnik ";
+                    s += "WHERE tp.kod=" + pzc.ToString();
                     cmd = new MySqlCommand(s, sc);
 
                     rd = cmd.ExecuteReader();
@@ -325,7 +325,7 @@ namespace TALTAREL
                     }
                     catch { }
 
-                    cmd = new MySqlCommand("SELECT COUNT(*) FROM SRV_ZLEC_DET WHERE zlecenie=" + zl.ToString() + " AND ext_op='T'", sc2);
+                    cmd = new MySqlCommand("SELECT 0 FROM CV_ZLEC_DET WHERE zlecenie=" + zl.ToString() + " LIMIT 1", sc2);
                     try
                     {
                         ile_ext = Convert.ToInt32(cmd.ExecuteScalar());
@@ -479,7 +479,7 @@ namespace TALTAREL
                     this.TopMost = true;
                     this.TopMost = false;
 
-                    ShowWindow(handle, SW_SHOWNOACTIVATE);
+                    try { ShowWindow(handle, SW_SHOWNOACTIVATE); } catch { }  // Mono: ShowWindow z user32.dll nie istnieje
                 }
 
             }
@@ -509,7 +509,7 @@ namespace TALTAREL
             {
                 if(kto == "JA")
                 {
-                    s = "SELECT status FROM SRV_MINE WHERE zlecenie=" + zl.ToString() + " AND pracownik=" + akt_user.kod.ToString();
+                    s = "SELECT status FROM CV_MINE WHERE zlecenie=" + zl.ToString() + " AND pracownik=" + akt_user.kod.ToString();
                     lcm = new MySqlCommand(s, mcn);
                     string z = "";
                     try
@@ -525,8 +525,8 @@ namespace TALTAREL
                 }
                 else
                 {
-                    s = "SELECT IFNULL(tm.pracownik,0) AS pracownik, tp.magazynier, tp.doradca_SRV ";
-                    s += "FROM SRV_MINE tm ";
+                    s = "SELECT IFNULL(tm.pracownik,0) AS pracownik, tp.lekarz, tp.recepcja ";
+                    s += "FROM CV_MINE tm ";
                     s += "LEFT JOIN CV_PRA tp ON tp.kod=tm.pracownik ";
                     s += "WHERE tm.zlecenie=" + zl.ToString() + " AND tm.pracownik<>0 AND tm.pracownik<>" + akt_user.kod.ToString() + " AND tm.status='T' ";
                     if (akt_user.lekarz == "T")
@@ -655,17 +655,17 @@ namespace TALTAREL
             catch { }
             if (sc.State == ConnectionState.Open)
             {
-                s = "SELECT COUNT(*) FROM SRV_MINE WHERE zlecenie=" + zlc.ToString() + " AND pracownik=" + akt_user.kod.ToString();
+                s = "SELECT COUNT(*) FROM CV_MINE WHERE zlecenie=" + zlc.ToString() + " AND pracownik=" + akt_user.kod.ToString();
                 MySqlCommand cmd = new MySqlCommand(s, sc);
                 int lg = -1;
                 try { lg = Convert.ToInt32(cmd.ExecuteScalar()); } catch { }
                 if (lg == 0)
                 {
-                    s = "INSERT INTO SRV_MINE (zlecenie, status, pracownik) VALUES (" + zlc.ToString() + ", 'T', " + akt_user.kod.ToString() + ")";
+                    s = "INSERT INTO CV_MINE (zlecenie, status, pracownik) VALUES (" + zlc.ToString() + ", 'T', " + akt_user.kod.ToString() + ")";
                 }
                 else
                 {
-                    s = "UPDATE SRV_MINE SET status='T' WHERE zlecenie=" + zlc.ToString() + " AND pracownik=" + akt_user.kod.ToString();
+                    s = "UPDATE CV_MINE SET status='T' WHERE zlecenie=" + zlc.ToString() + " AND pracownik=" + akt_user.kod.ToString();
                 }
                 cmd = new MySqlCommand(s, sc);
                 cmd.ExecuteNonQuery();
@@ -682,7 +682,7 @@ namespace TALTAREL
             string imei = "000000000000000";
             string ktr_chat = "";
             string zle = zlc.ToString("000000");
-            string s = "SELECT imei FROM CV_PRA WHERE kod=" + adr.ToString();
+            string s = "SELECT mac_imei FROM CV_PRA WHERE kod=" + adr.ToString();
 
             try { sc.Open(); } catch { }
             if (sc.State == ConnectionState.Open)
@@ -816,7 +816,7 @@ namespace TALTAREL
 
             if (sc.State == ConnectionState.Open)
             {
-                MySqlCommand lcm = new MySqlCommand("UPDATE SRV_MINE SET status='' WHERE zlecenie=" + zlc.ToString() + " AND pracownik=" + akt_user.kod.ToString(), sc);
+                MySqlCommand lcm = new MySqlCommand("UPDATE CV_MINE SET status='' WHERE zlecenie=" + zlc.ToString() + " AND pracownik=" + akt_user.kod.ToString(), sc);
                 lcm.ExecuteNonQuery();
             }
             sc.Close();
@@ -904,7 +904,7 @@ namespace TALTAREL
 
             if (rt_do.Text.Trim().Length > 0)
             {
-                string tx = "ZLECENIE: " + zlc.ToString() + Environment.NewLine;
+                string tx = "ZLECENIE: " + zlc.ToString("000000") + Environment.NewLine;
                 tx = tx + "ODPOWIEDŹ: " + Environment.NewLine;
                 tx += rt_do.Text.Trim().Replace("'", "`").Replace("\\", "/");
 
@@ -924,7 +924,7 @@ namespace TALTAREL
                     catch { }
                     if (sc.State == ConnectionState.Open)
                     {
-                        string s = "INSERT INTO CV_CHATS (zrodlo, time_rej, time_rec, nadawca, grupa, adresat, tresc, base_id, rec_id, zlecenie, pozycja_SRV) VALUES (";
+                        string s = "INSERT INTO CV_CHATS (zrodlo, time_rej, time_rec, nadawca, grupa, adresat, tresc, base_id, rec_id, zlecenie, pacjent) VALUES (";
                         s = s + "'KOD', '" + tmr.ToString() + "', '" + tmc.ToString() + "', " + akt_user.kod.ToString() + ", 'KOD', " + adr.ToString() + ", @tresc, " + bid.ToString() + ", 0, " + zlc.ToString() + ", " + pzc.ToString() + ")";
                         MySqlCommand cmd = new MySqlCommand(s, sc);
                         cmd.Parameters.AddWithValue("@tresc", tx);
@@ -961,7 +961,7 @@ namespace TALTAREL
         {
             if (rt_do.Text.Trim().Length > 0)
             {
-                string tx = "ZLECENIE: " + zlc.ToString() + Environment.NewLine;
+                string tx = "ZLECENIE: " + zlc.ToString("000000") + Environment.NewLine;
                 tx = tx + "ZAMÓWIENIE: " + Environment.NewLine;
                 tx += rt_do.Text.Trim().Replace("'", "`").Replace("\\", "/");
                 DateTime tmr = DateTime.Now;
@@ -977,7 +977,7 @@ namespace TALTAREL
                     catch { }
                     if (sc.State == ConnectionState.Open)
                     {
-                        string s = "INSERT INTO CV_CHATS (zrodlo, time_rej, time_rec, nadawca, grupa, adresat, tresc, base_id, rec_id, zlecenie, pozycja_SRV) VALUES (";
+                        string s = "INSERT INTO CV_CHATS (zrodlo, time_rej, time_rec, nadawca, grupa, adresat, tresc, base_id, rec_id, zlecenie, pacjent) VALUES (";
                         s = s + "'KOD', '" + tmr.ToString() + "', '" + tmc.ToString() + "', " + akt_user.kod.ToString() + ", 'MGZ', 0, @tresc, " + bid.ToString() + ", 0, " + zlc.ToString() + ", " + pzc.ToString() + ")";
                         MySqlCommand cmd = new MySqlCommand(s, sc);
                         cmd.Parameters.AddWithValue("@tresc", tx);
