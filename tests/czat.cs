@@ -1,0 +1,98 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TALTAREL.Tests
+{
+    public class czat
+    {
+        const string baza = "t_czat";
+
+        // Komunikator tak, jak tworzy go chat_Thread (tu w wątku testu)
+        static form_CHAT komunikator(Form_KLINIKA f, CV_user u)
+        {
+            form_CHAT c = new form_CHAT("KLN", program.pole<string>(f, "cs"), program.pole<string>(f, "cs_dod"), program.pole<DataRow>(f, "rek_par1"), u);
+            c.Show();
+            return c;
+        }
+
+        static Form_KLINIKA start()
+        {
+            Form_KLINIKA f = program.start(baza, true);
+            program.wywolaj(f, "lb_demo_Click", f, EventArgs.Empty);
+            Assert.Equal("USER", program.zaloguj(f, "0000", "0000"));
+            return f;
+        }
+
+        static CV_user alojzy = new CV_user { kod = 2, imie = "Alojzy", lekarz = "T" };
+
+        [Fact]
+        public void wiadomosc_do_pracownika_jest_na_jego_liscie()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = start())
+            using (form_CHAT c1 = komunikator(f, program.pole<CV_user>(f, "akt_user")))
+            {
+                DataTable adr = program.pole<DataTable>(c1, "tb_adr");
+                program.pole<ComboBox>(c1, "cb_adr").SelectedIndex = adr.Rows.IndexOf(adr.Select("kod=2")[0]);
+                program.pole<TextBox>(c1, "tb_tresc").Text = "Dzień dobry";
+                program.wywolaj(c1, "bt_send_Click", c1, EventArgs.Empty);
+
+                using (form_CHAT c2 = komunikator(f, alojzy))
+                {
+                    DataRow r = program.pole<DataTable>(c2, "tb_chat").Rows[0];
+                    Assert.Equal("Dzień dobry", r["tresc"]);
+                    Assert.Equal("Czerwony Kapturek", r["od_kogo"]);
+                }
+                using (form_CHAT c3 = komunikator(f, new CV_user { kod = 3, lekarz = "T" }))
+                    Assert.Empty(program.pole<DataTable>(c3, "tb_chat").Rows);
+            }
+        }
+
+        [Fact]
+        public void odpowiedz_z_form_CHAT_answer_zapisana()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = start())
+            {
+                program.sql(baza, "INSERT INTO CV_CHATS (zrodlo, time_rej, nadawca, grupa, adresat, tresc, zlecenie) VALUES ('KOD', NOW(), 1, 'LEK', 0, 'Narada o 12', 0)");
+                using (form_CHAT c2 = komunikator(f, alojzy))
+                {
+                    ok.gdy("form_CHAT_answer", a =>
+                    {
+                        program.pole<RichTextBox>(a, "rt_do").Text = "Będę";
+                        program.wywolaj(a, "bt_send_Click", a, EventArgs.Empty);
+                    });
+                    program.wywolaj(c2, "bt_odp_Click", c2, EventArgs.Empty);
+                }
+                Assert.Equal(1L, program.sql1(baza, "SELECT COUNT(*) FROM CV_CHATS WHERE base_id=1 AND nadawca=2 AND adresat=1 AND tresc LIKE '%Będę'"));
+            }
+        }
+
+        [Fact]
+        public void czat_zlecenia_otwiera_sie_i_zapisuje_wiadomosc()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = start())
+            {
+                program.sql(baza, "INSERT INTO CV_PACJENT (kod, imie, nazwisko) VALUES (77, 'Jan', 'Zlecony')");
+                program.sql(baza, "INSERT INTO CV_ZLECENIA (zlecenie, pacjent, pracownik, opis) VALUES (5, 77, 1, 'Kontrola')");
+                program.sql(baza, "INSERT INTO CV_CHATS (zrodlo, time_rej, nadawca, grupa, adresat, tresc, zlecenie) VALUES ('KOD', NOW(), 2, 'KOD', 1, 'Pacjent czeka', 5)");
+                using (form_CHAT c1 = komunikator(f, program.pole<CV_user>(f, "akt_user")))
+                {
+                    program.wywolaj(c1, "dg_chat_CellDoubleClick", c1, null);
+                    Form z = Application.OpenForms.Cast<Form>().First(x => x.Name == "XHAT_000005000000");
+                    Assert.Contains("Jan Zlecony", program.pole<RichTextBox>(z, "rt_info").Text);
+                    Assert.Contains("Pacjent czeka", program.pole<RichTextBox>(z, "rt_old").Text);
+                    program.pole<RichTextBox>(z, "rt_do").Text = "Już idę";
+                    program.wywolaj(z, "bt_send_MouseDown", z, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                    Assert.Equal(1L, program.sql1(baza, "SELECT COUNT(*) FROM CV_CHATS WHERE zlecenie=5 AND pacjent=77 AND nadawca=1 AND tresc LIKE '%Już idę'"));
+                    Assert.Contains("Już idę", program.pole<RichTextBox>(z, "rt_old").Text);
+                    z.Close();
+                }
+            }
+        }
+    }
+}
