@@ -325,7 +325,7 @@ namespace TALTAREL
                     }
                     catch { }
 
-                    cmd = new MySqlCommand("SELECT 0 FROM CV_ZLEC_DET WHERE zlecenie=" + zl.ToString() + " LIMIT 1", sc2);
+                    cmd = new MySqlCommand("SELECT 0 FROM CV_ZLEC_DET WHERE zlecenie=" + zl.ToString() + " LIMIT 1", sc2); // brak ext_op w CV_ZLEC_DET
                     try
                     {
                         ile_ext = Convert.ToInt32(cmd.ExecuteScalar());
