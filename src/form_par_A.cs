@@ -9,7 +9,7 @@ namespace TALTAREL
 {
     /// <summary>
     /// Ustawienia programu: siatka parametr / wartość z listy test_bazy.lista_parametrow(),
-    /// wartości z p_set. Zapis do CV_PARAMS: kod 0 dla "ADMIN", aku.kod dla "USER" (tylko to,
+    /// wartości z p_set. Zapis zmienionych do CV_PARAMS: kod 0 dla "ADMIN", aku.kod dla "USER" (tylko to,
     /// czego get_par_prc nie bierze z parametrów kod 0). Pola serwera jak w f_server (cv_opc.xml);
     /// Tag "1" = zmieniono serwer, trzeba uruchomić program ponownie; inaczej "0".
     /// </summary>
