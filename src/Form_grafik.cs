@@ -309,9 +309,10 @@ namespace TALTAREL
                 dr["opis"] = dr["imie"].ToString() + " " + dr["nazwisko"].ToString() +
                              " [" + Convert.ToInt32(dr["kod"]).ToString() + "]";
             }
-            cmb_prac.DataSource = tb_lek;
+            // Mono: ValueMember przed DataSource (inaczej SelectedValue to DataRowView)
             cmb_prac.DisplayMember = "opis";
             cmb_prac.ValueMember = "kod";
+            cmb_prac.DataSource = tb_lek;
             if (rob_user.kod > 0)
             {
                 rb_ja.Checked = true;
