@@ -870,7 +870,7 @@ namespace TALTAREL
                     kli.zgoda_S = rek["zgoda_S"].ToString();
                     kli.zgoda_E = rek["zgoda_E"].ToString();
                     kli.zgoda_P = rek["zgoda_P"].ToString();
-                    kli.zgoda_Z1 = rek["zgoda_Z2"].ToString();
+                    kli.zgoda_Z1 = rek["zgoda_Z1"].ToString();
                     kli.zgoda_Z2 = rek["zgoda_Z2"].ToString();
                     kli.imie2 = rek["imie2"].ToString();
                     kli.nazwisko2 = rek["nazwisko2"].ToString();

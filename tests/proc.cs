@@ -1,0 +1,174 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TALTAREL.Tests
+{
+    /// <summary>
+    /// Grafik, wizyta, zlecenie, pacjenci i karta zgód (procedury cv_proc) przez okna programu.
+    /// Baza t_proc z danymi demo (lekarz 1 = zalogowany 0000, jego wizyty dziś).
+    /// </summary>
+    public class proc
+    {
+        const string baza = "t_proc";
+        static bool demo = false;
+
+        static Form_KLINIKA start(okna ok)
+        {
+            Form_KLINIKA f = program.start(baza, !demo);
+            if (!demo) program.wywolaj(f, "lb_demo_Click", f, EventArgs.Empty);
+            demo = true;
+            Assert.Equal("USER", program.zaloguj(f, "0000", "0000"));
+            return f;
+        }
+
+        static Form_grafik grafik(Form_KLINIKA f)
+        {
+            program.wywolaj(f, "bt_grafik_Click", f, EventArgs.Empty);
+            return Application.OpenForms.OfType<Form_grafik>().Last();
+        }
+
+        /// <summary>panel wizyty pacjenta w grafiku</summary>
+        static Panel wizyta(Control c, string nazwisko)
+        {
+            foreach (Control x in c.Controls)
+            {
+                if (x is Panel && x.Tag is CV_wizyta && ((CV_wizyta)x.Tag).pacjent.nazwisko == nazwisko) return (Panel)x;
+                Panel p = wizyta(x, nazwisko);
+                if (p != null) return p;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void grafik_pokazuje_wizyte_w_kolorze_stanowiska_ze_zgodami_pacjenta()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = start(ok))
+            {
+                program.sql(baza, "UPDATE CV_PACJENT SET zgoda_Z1='T', zgoda_Z2='N' WHERE nazwisko='Szachrajka'");
+                Form_grafik g = grafik(f);
+                Panel p = wizyta(g, "Szachrajka");
+                Assert.NotNull(p);
+                Assert.Equal(Color.FromArgb(255, 255, 0).ToArgb(), p.BackColor.ToArgb());
+                Assert.Equal("T", ((CV_wizyta)p.Tag).pacjent.zgoda_Z1);
+                g.Close();
+            }
+        }
+
+        [Fact]
+        public void lekarz_aktywuje_wizyte_i_otwiera_okno_zlecenia()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = start(ok))
+            {
+                Form_grafik g = grafik(f);
+                Panel p = wizyta(g, "Szachrajka");
+                MouseEventArgs lewy = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+                ok.odpowiedz = DialogResult.Yes;
+                program.wywolaj(g, "pn_wizyta_MouseClick", p, lewy);
+                string nr = "", pacjent = "", lekarz = "";
+                ok.gdy("form_zlecenie", z =>
+                {
+                    nr = program.pole<Label>(z, "lab_zlecenie").Text;
+                    pacjent = program.pole<TextBox>(z, "tb_nazwisko").Text;
+                    lekarz = program.pole<Label>(z, "lab_lekarz").Text;
+                    z.Close();
+                });
+                program.wywolaj(g, "pn_wizyta_MouseClick", p, lewy);
+                Assert.Equal(program.sql1(baza, "SELECT zlecenie FROM CV_ZLECENIA WHERE guid='" + ((CV_wizyta)p.Tag).guid + "'").ToString(), nr);
+                Assert.Equal("Szachrajka", pacjent);
+                Assert.Equal("[1] Czerwony Kapturek", lekarz);
+                g.Close();
+            }
+        }
+
+        [Fact]
+        public void edycja_wizyty_z_grafika_kolory_stanowisk_i_pesel()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = start(ok))
+            {
+                Form_grafik g = grafik(f);
+                MenuItem mi = new MenuItem();
+                mi.Tag = wizyta(g, "Polskęzbaw").Tag;
+                Color st1 = Color.Empty, pesel = Color.Empty;
+                ok.gdy("form_wizyta", w =>
+                {
+                    st1 = program.pole<RadioButton>(w, "rbc_1").BackColor;
+                    program.pole<TextBox>(w, "tb_pesel").Text = "44051401358";
+                    pesel = program.pole<TextBox>(w, "tb_pesel").BackColor;
+                    w.Close();
+                });
+                program.wywolaj(g, "dk1_Click", mi, EventArgs.Empty);
+                Assert.Equal(Color.FromArgb(255, 255, 0).ToArgb(), st1.ToArgb());
+                Assert.Equal(Color.Red, pesel);
+                g.Close();
+            }
+        }
+
+        [Fact]
+        public void nowy_pacjent_pesel_sprawdzany_przy_wpisywaniu_i_zapisany()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = start(ok))
+            {
+                Color zly = Color.Empty, dobry = Color.Empty;
+                ok.gdy("form_pcj", w =>
+                {
+                    program.wywolaj(w, "bt_new_Click", w, EventArgs.Empty);
+                    program.pole<TextBox>(w, "tb_imie").Text = "Jan";
+                    program.pole<TextBox>(w, "tb_nazwisko").Text = "Peselowy";
+                    TextBox pes = program.pole<TextBox>(w, "tb_pes");
+                    pes.Text = "44051401358";
+                    zly = pes.BackColor;
+                    pes.Text = "44051401359";
+                    dobry = pes.BackColor;
+                    program.wywolaj(w, "bt_save_Click", w, EventArgs.Empty);
+                    w.Close();
+                });
+                program.wywolaj(f, "bt_pacjent_Click", f, EventArgs.Empty);
+                Assert.Equal(Color.Red, zly);
+                Assert.NotEqual(Color.Red, dobry);
+                Assert.Equal("Peselowy", program.sql1(baza, "SELECT nazwisko FROM CV_PACJENT WHERE pesel='44051401359'"));
+            }
+        }
+
+        [Fact]
+        public void karta_zgod_z_grafika_drukowana_do_pdf()
+        {
+            // drukarka PDF (cups-pdf, domyślna) zapisuje wydruki w ~/PDF
+            string pdf = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            int bylo = Directory.Exists(pdf) ? Directory.GetFiles(pdf).Length : 0;
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = start(ok))
+            {
+                Form_grafik g = grafik(f);
+                MenuItem mi = new MenuItem();
+                mi.Tag = wizyta(g, "Kłamczuszek").Tag;
+                ok.odpowiedz = DialogResult.Yes;
+                // okno PrintDialog (pod Mono: DialogForm) - przycisk OK
+                ok.gdy("DialogForm", d => szukaj(d, "OK").PerformClick());
+                program.wywolaj(g, "dk5_Click", mi, EventArgs.Empty);
+                Assert.Contains(ok.komunikaty, k => k.StartsWith("Wydrukować kartę zgód"));
+                Assert.NotEqual(DBNull.Value, program.sql1(baza, "SELECT time_rdr FROM CV_PACJENT WHERE nazwisko='Kłamczuszek'"));
+                g.Close();
+            }
+            Assert.True(program.czekaj(() => Directory.Exists(pdf) && Directory.GetFiles(pdf).Length > bylo, 30000));
+        }
+
+        static Button szukaj(Control c, string tekst)
+        {
+            foreach (Control x in c.Controls)
+            {
+                if (x is Button && x.Text == tekst) return (Button)x;
+                Button b = szukaj(x, tekst);
+                if (b != null) return b;
+            }
+            return null;
+        }
+    }
+}
