@@ -45,7 +45,8 @@ namespace TALTAREL.Tests
                 {
                     obsluzone.Add(f);
                     akcje.Remove(typ);
-                    akcja(f);
+                    // poza obsługą timera: akcja może otworzyć kolejne okno modalne
+                    f.BeginInvoke(akcja, f);
                 }
                 else if (typ == "MessageBoxForm")
                 {

@@ -1,0 +1,54 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TALTAREL.Tests
+{
+    public class zlecenie
+    {
+        [Fact]
+        public void zlecenie_z_listy_lekarza_notatka_z_szablonu_usluga_i_zakonczenie()
+        {
+            const string baza = "t_zlec";
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = program.start(baza, true))
+            {
+                program.wywolaj(f, "lb_demo_Click", f, EventArgs.Empty);
+                program.sql(baza, "INSERT INTO CV_ZLECENIA (guid, pacjent, pracownik, status, data_start, time_rej, prac_rej) VALUES ('z-1', 1, 1, 'NEW', NOW(), NOW(), 1)");
+                Assert.Equal("USER", program.zaloguj(f, "0000", "0000"));
+                DataGridView lista = program.pole<DataGridView>(f, "grid_main");
+                Assert.Equal(1, lista.Rows.Count);
+
+                string notatka = null;
+                ok.gdy("form_zlecenie", z =>
+                {
+                    ok.gdy("form_szabl", s =>
+                    {
+                        program.wywolaj(s, "lb_new_LinkClicked", s, null);
+                        program.pole<TextBox>(s, "tb_nazwa").Text = "Kontrola";
+                        program.pole<RichTextBox>(s, "rt_tresc").Text = "Kontrola: <<NAZWISKO>>";
+                        program.wywolaj(s, "lb_save_LinkClicked", s, null);
+                        program.wywolaj(s, "show_one", 0);
+                        program.wywolaj(s, "bt_ok_Click", s, EventArgs.Empty);
+                    });
+                    program.wywolaj(z, "lb_szab_LinkClicked", z, null);
+                    notatka = program.pole<RichTextBox>(z, "rt_akt").Text;
+                    program.wywolaj(z, "bt_add_Click", z, EventArgs.Empty);
+
+                    ok.gdy("f_dod_poz", d => program.wywolaj(d, "bt_dod_Click", d, EventArgs.Empty));
+                    program.wywolaj(z, "lb_dod_LinkClicked", z, null);
+
+                    ok.odpowiedz = DialogResult.Yes;
+                    program.wywolaj(z, "bt_zak_Click", z, EventArgs.Empty);
+                });
+                program.wywolaj(f, "grid_main_CellDoubleClick", lista, new DataGridViewCellEventArgs(0, 0));
+
+                Assert.Equal("Kontrola: Szachrajka", notatka);
+                Assert.Equal(notatka, program.sql1(baza, "SELECT opis FROM CV_ZLEC_INFO WHERE zlecenie=1"));
+                Assert.Equal(1L, program.sql1(baza, "SELECT COUNT(*) FROM CV_ZLEC_DET WHERE zlecenie=1"));
+                Assert.Equal("KAS", program.sql1(baza, "SELECT status FROM CV_ZLECENIA WHERE zlecenie=1"));
+            }
+        }
+    }
+}
