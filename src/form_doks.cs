@@ -300,7 +300,7 @@ namespace TALTAREL
                 n_opis = Path.GetFileNameWithoutExtension(n_opis);
                 op1.typ = src;
                 op1.pacjent = akt_ktr.kod;
-                op1.user.id = akt_ktr.id;
+                op1.user = new CV_user(); op1.user.id = akt_ktr.id;
                 op1.zlecenie = akt_ktr.zlecenie;
                 //
                 string css = op1.nr_bazy > 1 ? cs_dod : cs;
