@@ -113,7 +113,7 @@ namespace TALTAREL
 
             // Clears the old list and preview first, so a failed reload does not leave stale rows
             // on screen.
-            grid1.DataSource = "";
+            grid1.DataSource = null;
             pcb1.Image = null;
 
             DataTable dtable = get_doks(akt_ktr);

@@ -171,6 +171,7 @@ namespace TALTAREL
             // later appends its extension to this base path.
             this.Text = file_to_save;
             pcb.Dock = DockStyle.Fill;
+            pcb.SizeMode = PictureBoxSizeMode.Zoom; // Mono: duży obraz 24bpp w trybie Normal nie jest rysowany
             if (opsp.typ.Length > 0)
             {
                 gb_skan.Text = "Dokument zostanie przypisany do grupy: " + tmp;
