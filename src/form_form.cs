@@ -33,7 +33,7 @@ namespace TALTAREL
             pn_lista.Dock = DockStyle.Fill;
             gb_det.Dock = DockStyle.Fill;
             pn_det.Dock = DockStyle.Fill;
-            pb_det.Dock = DockStyle.Fill;
+            pb_det.Dock = DockStyle.Fill; pb_det.SizeMode = PictureBoxSizeMode.Zoom; // Mono: duży obraz 24bpp w trybie Normal nie jest rysowany
 
             ref_forms();
         }
