@@ -309,9 +309,10 @@ namespace TALTAREL
                 dr["opis"] = dr["imie"].ToString() + " " + dr["nazwisko"].ToString() +
                              " [" + Convert.ToInt32(dr["kod"]).ToString() + "]";
             }
-            cmb_prac.DataSource = tb_lek;
+            // Mono: ValueMember przed DataSource (inaczej SelectedValue to DataRowView)
             cmb_prac.DisplayMember = "opis";
             cmb_prac.ValueMember = "kod";
+            cmb_prac.DataSource = tb_lek;
             if (rob_user.kod > 0)
             {
                 rb_ja.Checked = true;
@@ -869,7 +870,7 @@ namespace TALTAREL
                     kli.zgoda_S = rek["zgoda_S"].ToString();
                     kli.zgoda_E = rek["zgoda_E"].ToString();
                     kli.zgoda_P = rek["zgoda_P"].ToString();
-                    kli.zgoda_Z1 = rek["zgoda_Z2"].ToString();
+                    kli.zgoda_Z1 = rek["zgoda_Z1"].ToString();
                     kli.zgoda_Z2 = rek["zgoda_Z2"].ToString();
                     kli.imie2 = rek["imie2"].ToString();
                     kli.nazwisko2 = rek["nazwisko2"].ToString();
