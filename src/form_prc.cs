@@ -269,12 +269,13 @@ namespace TALTAREL
 			grid1.RowHeadersVisible = false;
 			grid1.AllowUserToResizeRows = false;
 			
-			// Columns are generated once from tb_prac and then generation is switched off, so the
+			// Columns are made once from tb_prac's columns (bound by name, not auto-generated:
+			// Mono drops auto-generated columns when the grid's handle is created), so the
 			// columns stay fixed; everything is hidden and only the names listed below are shown
 			// again.
-			grid1.AutoGenerateColumns = true;
-			grid1.DataSource = tb_prac;
 			grid1.AutoGenerateColumns = false;
+			foreach (DataColumn c in tb_prac.Columns) grid1.Columns[grid1.Columns.Add(c.ColumnName, c.ColumnName)].DataPropertyName = c.ColumnName;
+			grid1.DataSource = tb_prac;
 			for (var i = 0; i < grid1.ColumnCount; i++)
 			{
 				grid1.Columns[i].Visible = false;
