@@ -1,0 +1,102 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TALTAREL.Tests
+{
+    public class pracownicy
+    {
+        const string baza = "t_prac";
+
+        // otwiera okno pracowników tak jak program (otworz) i wykonuje w nim kroki z pętli okna
+        // (BeginInvoke, nie z timera okien: komunikaty są wtedy obsłużone); zwraca tryb okna
+        static string w_oknie(okna ok, Action otworz, Action<form_prc> kroki)
+        {
+            form_prc okno = null;
+            Exception blad = null;
+            ok.gdy("form_prc", p => p.BeginInvoke((Action)(() =>
+            {
+                okno = (form_prc)p;
+                try { kroki(okno); } catch (Exception e) { blad = e; }
+                p.Close();
+            })));
+            otworz();
+            okno.Dispose();
+            if (blad != null) throw blad;
+            return program.pole<string>(okno, "tryb");
+        }
+
+        static void wybierz(form_prc p, string kolumna, string wartosc)
+        {
+            DataGridView g = program.pole<DataGridView>(p, "grid1");
+            g.CurrentCell = g.Rows.Cast<DataGridViewRow>().First(r => "" + r.Cells[kolumna].Value == wartosc).Cells["kod"];
+        }
+
+        [Fact]
+        public void menu_admina_pokazuje_uzytkownikow_historie_logowania_i_blokuje()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = program.start(baza, true))
+            {
+                program.wywolaj(f, "lb_demo_Click", f, EventArgs.Empty);
+                Assert.Equal("ADMIN", program.zaloguj(f, "ADMIN", "admin"));
+                string loginy = "";
+                int historia = 0;
+                Assert.Equal("ADMIN", w_oknie(ok, () => f.Menu.MenuItems[1].PerformClick(), p =>   // "Użytkownicy / Kody dostępu"
+                {
+                    loginy = string.Join(",", program.pole<DataGridView>(p, "grid1").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["login"].Value));
+                    wybierz(p, "login", "ADMIN");
+                    program.wywolaj(p, "lb_ref_LinkClicked", p, null);
+                    historia = program.pole<DataGridView>(p, "grid2").Rows.Cast<DataGridViewRow>().Count(r => r.Cells["time_in"].Value is DateTime);
+                    wybierz(p, "nazwisko", "Muchomor");
+                    program.pole<CheckBox>(p, "ch_blok").Checked = true;
+                }));
+                Assert.Contains("ADMIN", loginy.Split(','));
+                Assert.Contains("0000", loginy.Split(','));
+                Assert.Equal(1, historia);
+                Assert.Equal("T", program.sql1(baza, "SELECT archiw FROM CV_PRA WHERE nazwisko='Muchomor'"));
+            }
+        }
+
+        [Fact]
+        public void pracownik_nowy_poprawiony_nieobecnosc_i_godziny_zapisane()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = program.start(baza, true))
+            {
+                // administrator: przycisk PRACOWNICY otwiera okno ADMIN (dane pracownika)
+                Assert.Equal("ADMIN", program.zaloguj(f, "ADMIN", "admin"));
+                Assert.Equal("ADMIN", w_oknie(ok, () => program.wywolaj(f, "bt_prac_Click", f, EventArgs.Empty), p =>
+                {
+                    Button nowy = program.pole<Button>(p, "bt_new");
+                    nowy.PerformClick();
+                    program.pole<TextBox>(p, "k_im").Text = "Jan";
+                    program.pole<TextBox>(p, "k_naz").Text = "Nowakowski";
+                    nowy.PerformClick();
+                    wybierz(p, "nazwisko", "Nowakowski");
+                    program.pole<Button>(p, "bt_kor").PerformClick();
+                    program.pole<TextBox>(p, "k_tel").Text = "221234567";
+                    nowy.PerformClick();
+                }));
+                Assert.Equal("221234567", program.sql1(baza, "SELECT telefon FROM CV_PRA WHERE nazwisko='Nowakowski'"));
+
+                // użytkownik 0000: okno USER (nieobecności i planowane godziny)
+                program.wywolaj(f, "bt_log_Click", f, EventArgs.Empty);
+                Assert.Equal("USER", program.zaloguj(f, "0000", "0000"));
+                ok.odpowiedz = DialogResult.Yes;
+                Assert.Equal("USER", w_oknie(ok, () => program.wywolaj(f, "bt_prac_Click", f, EventArgs.Empty), p =>
+                {
+                    wybierz(p, "nazwisko", "Nowakowski");
+                    program.pole<DateTimePicker>(p, "tb_do").Value = DateTime.Today.AddDays(2);
+                    program.pole<ComboBox>(p, "cb_pow").SelectedValue = "ZW";
+                    program.pole<Button>(p, "bt_dop").PerformClick();
+                    program.pole<TextBox>(p, "tb_god").Text = "09:30";
+                    program.pole<Button>(p, "bt_zap").PerformClick();
+                }));
+                Assert.Contains("Czy zapisać zwolnienie lekarskie - dni: 3?", ok.komunikaty);
+                Assert.Equal("P ZW 3,C 09:30 16:00", program.sql1(baza, "SELECT GROUP_CONCAT(CONCAT_WS(' ', rodzaj, NULLIF(powod,''), NULLIF(godz_od,''), NULLIF(godz_do,''), IF(rodzaj='P', DATEDIFF(data_do, data_od) + 1, NULL)) ORDER BY rodzaj DESC) FROM CV_PRA_DAYS d JOIN CV_PRA p USING (cv_pra_id) WHERE p.nazwisko='Nowakowski'"));
+            }
+        }
+    }
+}
