@@ -95,7 +95,8 @@ namespace TALTAREL.Tests
                     program.pole<Button>(p, "bt_zap").PerformClick();
                 }));
                 Assert.Contains("Czy zapisać zwolnienie lekarskie - dni: 3?", ok.komunikaty);
-                Assert.Equal("P ZW 3,C 09:30 16:00", program.sql1(baza, "SELECT GROUP_CONCAT(CONCAT_WS(' ', rodzaj, NULLIF(powod,''), NULLIF(godz_od,''), NULLIF(godz_do,''), IF(rodzaj='P', DATEDIFF(data_do, data_od) + 1, NULL)) ORDER BY rodzaj DESC) FROM CV_PRA_DAYS d JOIN CV_PRA p USING (cv_pra_id) WHERE p.nazwisko='Nowakowski'"));
+                Assert.Equal("ZW 2", program.sql1(baza, "SELECT CONCAT(powod, ' ', DATEDIFF(data_do, data_od)) FROM CV_PRA_DAYS WHERE rodzaj='P' AND kod=2"));
+                Assert.Equal("09:30-16:00", program.sql1(baza, "SELECT CONCAT(godz_od, '-', godz_do) FROM CV_PRA_DAYS WHERE rodzaj='C' AND kod=2"));
             }
         }
     }
