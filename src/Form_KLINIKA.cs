@@ -3375,7 +3375,7 @@ namespace TALTAREL
             grid_rec.ReadOnly = true;
             grid_rec.RowHeadersVisible = false;
             grid_rec.AllowUserToResizeRows = false;
-            grid_rec.AutoGenerateColumns = true;
+            cv_proc.kolumny(grid_rec, tb_schedul);
 
             grid_rec.DataSource = tb_schedul;
             grid_rec.AutoGenerateColumns = false;
@@ -4165,7 +4165,7 @@ namespace TALTAREL
             grid_main.ReadOnly = true;
             grid_main.RowHeadersVisible = false;
             grid_main.AllowUserToResizeRows = false;
-            grid_main.AutoGenerateColumns = true;
+            cv_proc.kolumny(grid_main, tb_zlec);
 
             grid_main.DataSource = tb_zlec;
             grid_main.AutoGenerateColumns = false;

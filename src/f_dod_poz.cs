@@ -64,9 +64,9 @@ namespace TALTAREL {
             grid1.ReadOnly = true;
             grid1.RowHeadersVisible = false;
             grid1.AllowUserToResizeRows = false;
-            // Columns are generated once from the query result, then generation is switched off so
-            // that rebinding to filtered views keeps these column settings.
-            grid1.AutoGenerateColumns = true;
+            // Columns are made once from the query result, then generation stays off so that
+            // rebinding to filtered views keeps these column settings.
+            cv_proc.kolumny(grid1, tbu);
             grid1.DataSource = tbu;
             grid1.AutoGenerateColumns = false;
 

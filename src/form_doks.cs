@@ -141,7 +141,7 @@ namespace TALTAREL
                 // Columns are generated once from the view and then auto-generation is turned off.
                 // All columns are hidden, and only the ones named below are shown again with fixed
                 // order and width.
-                grid1.AutoGenerateColumns = true;
+                cv_proc.kolumny(grid1, dv1.Table);
                 grid1.DataSource = dv1;
                 grid1.AutoGenerateColumns = false;
                 for (int j = 0; j < grid1.ColumnCount; j++)

@@ -56,7 +56,7 @@ namespace TALTAREL
             grid1.ReadOnly = true;
             grid1.RowHeadersVisible = false;
             grid1.AllowUserToResizeRows = false;
-            grid1.AutoGenerateColumns = true;
+            cv_proc.kolumny(grid1, dt);
             grid1.DataSource = dt;
 
             //ustawienie kolumn widocznych

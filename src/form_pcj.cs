@@ -234,7 +234,7 @@ public class form_pcj : Form
             grid1.AllowUserToResizeRows = false;
             // Columns are generated from tb_pac when DataSource is set. Switching generation off
             // afterwards keeps those columns while the code below hides and arranges them by name.
-            grid1.AutoGenerateColumns = true;
+            cv_proc.kolumny(grid1, tb_pac);
             grid1.DataSource = tb_pac;
 
             // Konfigurowanie wygladu DataGridView...

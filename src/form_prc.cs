@@ -274,7 +274,7 @@ namespace TALTAREL
 			// columns stay fixed; everything is hidden and only the names listed below are shown
 			// again.
 			grid1.AutoGenerateColumns = false;
-			foreach (DataColumn c in tb_prac.Columns) grid1.Columns[grid1.Columns.Add(c.ColumnName, c.ColumnName)].DataPropertyName = c.ColumnName;
+			cv_proc.kolumny(grid1, tb_prac);
 			grid1.DataSource = tb_prac;
 			for (var i = 0; i < grid1.ColumnCount; i++)
 			{

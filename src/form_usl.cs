@@ -140,7 +140,7 @@ namespace TALTAREL
             grid1.AllowUserToResizeRows = false;
             // Auto-generation is on only while binding so the grid builds one column per result
             // field, then off so later rebinds keep this layout.
-            grid1.AutoGenerateColumns = true;
+            cv_proc.kolumny(grid1, tb);
 
             //Przypisanie danych z tabeli do gridu
             grid1.DataSource = tb;

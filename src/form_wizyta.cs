@@ -334,7 +334,7 @@ namespace TALTAREL
                 this.grid1.ReadOnly = true;
                 this.grid1.RowHeadersVisible = false;
                 this.grid1.AllowUserToResizeRows = false;
-                this.grid1.AutoGenerateColumns = true;
+                cv_proc.kolumny(this.grid1, tb_pac);
                 this.grid1.DataSource = tb_pac;
 
                 // Columns are created once from the data; after that every column is hidden and

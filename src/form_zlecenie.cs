@@ -633,7 +633,7 @@ namespace TALTAREL
             // Columns are generated once from the new table, and automatic generation is then
             // switched off again. All of them are hidden, and only the ones named below are shown.
             // That code needs kod, opis, cena, waluta and vat in CV_ZLEC_DET.
-            grid3.AutoGenerateColumns = true;
+            cv_proc.kolumny(grid3, tabel);
             grid3.DataSource = tabel;
             grid3.AutoGenerateColumns = false;
 

@@ -16,6 +16,7 @@ namespace TALTAREL.Tests
         public static okna akt;
         public readonly List<string> komunikaty = new List<string>();
         public DialogResult odpowiedz = DialogResult.None;
+        public readonly List<Exception> bledy = new List<Exception>();
         private readonly Dictionary<string, Action<Form>> akcje = new Dictionary<string, Action<Form>>();
         private readonly HashSet<Form> obsluzone = new HashSet<Form>();
         private readonly Timer timer = new Timer();
@@ -46,7 +47,11 @@ namespace TALTAREL.Tests
                     obsluzone.Add(f);
                     akcje.Remove(typ);
                     // poza obsługą timera: akcja może otworzyć kolejne okno modalne
-                    f.BeginInvoke(akcja, f);
+                    f.BeginInvoke(new Action(() =>
+                    {
+                        try { akcja(f); }
+                        catch (Exception ex) { bledy.Add(ex); f.Close(); }
+                    }));
                 }
                 else if (typ == "MessageBoxForm")
                 {
@@ -69,6 +74,7 @@ namespace TALTAREL.Tests
             timer.Stop();
             timer.Dispose();
             if (akt == this) akt = null;
+            if (bledy.Count > 0) throw new Exception("Błąd w akcji okna", bledy[0]);
         }
     }
 }

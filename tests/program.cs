@@ -94,7 +94,7 @@ namespace TALTAREL.Tests
                 if (m != null)
                 {
                     try { return m.Invoke(o, arg); }
-                    catch (TargetInvocationException e) { throw e.InnerException; }
+                    catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
                 }
             }
             throw new MissingMethodException(o.GetType().Name, metoda);

@@ -17,6 +17,12 @@ namespace TALTAREL.Tests
                 program.wywolaj(f, "lb_demo_Click", f, EventArgs.Empty);
                 program.sql(baza, "INSERT INTO CV_ZLECENIA (guid, pacjent, pracownik, status, data_start, time_rej, prac_rej) VALUES ('z-1', 1, 1, 'NEW', NOW(), NOW(), 1)");
                 Assert.Equal("USER", program.zaloguj(f, "0000", "0000"));
+                // listy okna głównego zostają po pokazaniu okna (wizyty dnia i zlecenia lekarza)
+                program.wywolaj(f, "lb_ref_LinkClicked", f, null);
+                f.Show();
+                program.pole<TabControl>(f, "tbc_main").SelectedIndex = 1;
+                program.czekaj(() => false, 500);
+                Assert.Equal(Convert.ToInt32(program.sql1(baza, "SELECT COUNT(*) FROM CV_GRAFIK WHERE DATE(data_start)=CURDATE()")), program.pole<DataGridView>(f, "grid_rec").Rows.Count);
                 DataGridView lista = program.pole<DataGridView>(f, "grid_main");
                 Assert.Equal(1, lista.Rows.Count);
 
@@ -44,6 +50,7 @@ namespace TALTAREL.Tests
                 });
                 program.wywolaj(f, "grid_main_CellDoubleClick", lista, new DataGridViewCellEventArgs(0, 0));
 
+                f.Hide();
                 Assert.Equal("Kontrola: Szachrajka", notatka);
                 Assert.Equal(notatka, program.sql1(baza, "SELECT opis FROM CV_ZLEC_INFO WHERE zlecenie=1"));
                 Assert.Equal(1L, program.sql1(baza, "SELECT COUNT(*) FROM CV_ZLEC_DET WHERE zlecenie=1"));
