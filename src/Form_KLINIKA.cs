@@ -1329,8 +1329,10 @@ namespace TALTAREL
                 string hh = rek["haslo"].ToString();
                 if (hh == e0)
                 {
-                    // pierwsze logowanie
-                    string nh = "";
+                    // pierwsze logowanie - powtórz nowe hasło (Esc zostawia "NO")
+                    f_ask_name fan = new f_ask_name("NO", "HASLO", rek_par1, akt_user);
+                    fan.ShowDialog();
+                    string nh = ((opis_pliku)fan.Tag).nazwa;
                     if (nh == "NO")
                     {
                         lab_user.Text = "Hasło musi być powtórzone...";
@@ -1348,6 +1350,8 @@ namespace TALTAREL
                     }
 
                     int aid = Convert.ToInt32(rek["cv_pra_id"]);
+                    zapisz_haslo(aid, ha);
+                    rek["haslo"] = ha;
                 }
                 // niepoprawne hasło
                 else if (ha != hh)
@@ -4708,6 +4712,7 @@ namespace TALTAREL
             this.lb_clear.TabIndex = 79;
             this.lb_clear.TabStop = true;
             this.lb_clear.Text = "C";
+            this.lb_clear.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lb_clear_LinkClicked);
             // 
             // lb_do
             // 
@@ -4719,6 +4724,7 @@ namespace TALTAREL
             this.lb_do.TabIndex = 78;
             this.lb_do.TabStop = true;
             this.lb_do.Text = "do";
+            this.lb_do.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lb_do_LinkClicked);
             // 
             // dtp_do
             // 
@@ -4729,6 +4735,7 @@ namespace TALTAREL
             this.dtp_do.Size = new System.Drawing.Size(93, 20);
             this.dtp_do.TabIndex = 67;
             this.dtp_do.TabStop = false;
+            this.dtp_do.ValueChanged += new System.EventHandler(this.dtp_do_ValueChanged);
             // 
             // lb_stat
             // 
@@ -4769,6 +4776,7 @@ namespace TALTAREL
             this.dtp_od.Size = new System.Drawing.Size(212, 20);
             this.dtp_od.TabIndex = 66;
             this.dtp_od.TabStop = false;
+            this.dtp_od.ValueChanged += new System.EventHandler(this.dtp_od_ValueChanged);
             // 
             // lb_ref
             // 
@@ -4794,6 +4802,7 @@ namespace TALTAREL
             this.ch_npt.TabIndex = 73;
             this.ch_npt.Text = "niepotwierdzone";
             this.ch_npt.UseVisualStyleBackColor = true;
+            this.ch_npt.CheckedChanged += new System.EventHandler(this.ch_npt_CheckedChanged);
             // 
             // ch_pt
             // 
@@ -4807,6 +4816,7 @@ namespace TALTAREL
             this.ch_pt.TabIndex = 72;
             this.ch_pt.Text = "potwierdzone";
             this.ch_pt.UseVisualStyleBackColor = true;
+            this.ch_pt.CheckedChanged += new System.EventHandler(this.ch_pt_CheckedChanged);
             // 
             // ch_old
             // 
@@ -4820,6 +4830,7 @@ namespace TALTAREL
             this.ch_old.TabIndex = 71;
             this.ch_old.Text = "zakończone";
             this.ch_old.UseVisualStyleBackColor = true;
+            this.ch_old.CheckedChanged += new System.EventHandler(this.ch_old_CheckedChanged);
             // 
             // ch_akt
             // 
@@ -4833,6 +4844,7 @@ namespace TALTAREL
             this.ch_akt.TabIndex = 70;
             this.ch_akt.Text = "w toku";
             this.ch_akt.UseVisualStyleBackColor = true;
+            this.ch_akt.CheckedChanged += new System.EventHandler(this.ch_akt_CheckedChanged);
             // 
             // ch_new
             // 
@@ -4846,6 +4858,7 @@ namespace TALTAREL
             this.ch_new.TabIndex = 69;
             this.ch_new.Text = "oczekujące (bez zleceń)";
             this.ch_new.UseVisualStyleBackColor = true;
+            this.ch_new.CheckedChanged += new System.EventHandler(this.ch_new_CheckedChanged);
             // 
             // tb_seek
             // 
@@ -4853,6 +4866,7 @@ namespace TALTAREL
             this.tb_seek.Name = "tb_seek";
             this.tb_seek.Size = new System.Drawing.Size(101, 20);
             this.tb_seek.TabIndex = 68;
+            this.tb_seek.TextChanged += new System.EventHandler(this.tb_seek_TextChanged);
             // 
             // lab_firma2
             // 

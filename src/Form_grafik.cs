@@ -869,7 +869,7 @@ namespace TALTAREL
                     kli.zgoda_S = rek["zgoda_S"].ToString();
                     kli.zgoda_E = rek["zgoda_E"].ToString();
                     kli.zgoda_P = rek["zgoda_P"].ToString();
-                    kli.zgoda_Z1 = rek["zgoda_Z2"].ToString();
+                    kli.zgoda_Z1 = rek["zgoda_Z1"].ToString();
                     kli.zgoda_Z2 = rek["zgoda_Z2"].ToString();
                     kli.imie2 = rek["imie2"].ToString();
                     kli.nazwisko2 = rek["nazwisko2"].ToString();
@@ -1295,6 +1295,12 @@ namespace TALTAREL
                 CV_wizyta nw = new CV_wizyta();
                 nw.data_od = new DateTime(akt_dti.Year, akt_dti.Month, akt_dti.Day,
                                              h_of, m_of, 0);
+                nw.data_do = nw.data_od;
+                nw.pracownik = id_prc;
+                nw.stanowisko = 1;
+                nw.typ = "P";
+                nw.rodzaj = "K";
+                nw.telewizyta = "N";
                 form_wizyta fw = new form_wizyta(cs, cs_dod, rek_par1, nw, tb_lek, akt_user);
                 fw.ShowDialog();
                 show_graf();

@@ -619,6 +619,9 @@ public class form_pcj : Form
 
             ret_pac.inne = riW.Cells["inne"].Value.ToString();
             rt_inne.Text = ret_pac.inne;
+
+            ret_pac.info = riW.Cells["info"].Value.ToString();
+            rt_info.Text = ret_pac.info;
         }
 
         private void bt_new_Click(object sender, EventArgs e)
@@ -651,6 +654,8 @@ public class form_pcj : Form
             rt_lek.Text = "";
             rt_ucz.Text = "";
             rt_inne.Text = "";
+            // zgody nowego pacjenta jeszcze nie pytane
+            foreach (CheckBox chz in new CheckBox[] { ch_A, ch_B, ch_C, ch_T, ch_S, ch_E, ch_P, ch_Z1, ch_Z2 }) { chz.CheckState = CheckState.Indeterminate; }
 
             bt_new.Enabled = false;
             bt_kor.Enabled = false;
@@ -729,23 +734,23 @@ public class form_pcj : Form
             ret_pac.email3   = tb_em3.Text.Trim().Replace("'", "`").Replace("\\", "/");
             // This is the reverse of the display mapping: checked gives 'T', unchecked gives 'N',
             // and indeterminate gives an empty string.
-            string wszt_a = (ch_A.Checked == true ? "T" : ch_A.CheckState == CheckState.Unchecked ? "N" : "");
+            string wszt_a = (ch_A.CheckState == CheckState.Checked ? "T" : ch_A.CheckState == CheckState.Unchecked ? "N" : "");
             ret_pac.zgoda_A = wszt_a;
-            string wszt_b = (ch_B.Checked == true ? "T" : ch_B.CheckState == CheckState.Unchecked ? "N" : "");
+            string wszt_b = (ch_B.CheckState == CheckState.Checked ? "T" : ch_B.CheckState == CheckState.Unchecked ? "N" : "");
             ret_pac.zgoda_B = wszt_b;
-            string wszt_c = (ch_C.Checked == true ? "T" : ch_C.CheckState == CheckState.Unchecked ? "N" : "");
+            string wszt_c = (ch_C.CheckState == CheckState.Checked ? "T" : ch_C.CheckState == CheckState.Unchecked ? "N" : "");
             ret_pac.zgoda_C = wszt_c;
-            string wszt_t = (ch_T.Checked == true ? "T" : ch_T.CheckState == CheckState.Unchecked ? "N" : "");
+            string wszt_t = (ch_T.CheckState == CheckState.Checked ? "T" : ch_T.CheckState == CheckState.Unchecked ? "N" : "");
             ret_pac.zgoda_T = wszt_t;
-            string wszt_s = (ch_S.Checked == true ? "T" : ch_S.CheckState == CheckState.Unchecked ? "N" : "");
+            string wszt_s = (ch_S.CheckState == CheckState.Checked ? "T" : ch_S.CheckState == CheckState.Unchecked ? "N" : "");
             ret_pac.zgoda_S = wszt_s;
-            string wszt_e = (ch_E.Checked == true ? "T" : ch_E.CheckState == CheckState.Unchecked ? "N" : "");
+            string wszt_e = (ch_E.CheckState == CheckState.Checked ? "T" : ch_E.CheckState == CheckState.Unchecked ? "N" : "");
             ret_pac.zgoda_E = wszt_e;
-            string wszt_p = (ch_P.Checked == true ? "T" : ch_P.CheckState == CheckState.Unchecked ? "N" : "");
+            string wszt_p = (ch_P.CheckState == CheckState.Checked ? "T" : ch_P.CheckState == CheckState.Unchecked ? "N" : "");
             ret_pac.zgoda_P = wszt_p;
-            string wszt_z1 = (ch_Z1.Checked == true ? "T" : ch_Z1.CheckState == CheckState.Unchecked ? "N" : "");
+            string wszt_z1 = (ch_Z1.CheckState == CheckState.Checked ? "T" : ch_Z1.CheckState == CheckState.Unchecked ? "N" : "");
             ret_pac.zgoda_Z1 = wszt_z1;
-            string wszt_z2 = (ch_Z2.Checked == true ? "T" : ch_Z2.CheckState == CheckState.Unchecked ? "N" : "");
+            string wszt_z2 = (ch_Z2.CheckState == CheckState.Checked ? "T" : ch_Z2.CheckState == CheckState.Unchecked ? "N" : "");
             ret_pac.zgoda_Z2 = wszt_z2;
             ret_pac.leki   = rt_lek.Text.Trim().Replace("'", "`").Replace("\\", "/");
             string wszt_leki = ret_pac.leki;
@@ -858,9 +863,10 @@ public class form_pcj : Form
                     int wolny_kod = -1;
                     try
                     {
-                        // On an empty table MAX gives NULL and the sum is NULL. The conversion
-                        // then gives 0, and the insert is not attempted.
-                        wolny_kod = Convert.ToInt32(scm.ExecuteScalar());
+                        // On an empty table MAX gives NULL and the sum is NULL; the first patient
+                        // then gets kod 1.
+                        object wk = scm.ExecuteScalar();
+                        wolny_kod = (wk is DBNull) ? 1 : Convert.ToInt32(wk);
                     }
                     catch { }
 
@@ -926,17 +932,16 @@ public class form_pcj : Form
         private void lb_RODO_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // The print uses the boxes as they are on screen, which may differ from what is saved.
-            // Checked gives 'T' and anything else gives 'N', because Checked is true for the
-            // checked state only.
-            ret_pac.zgoda_A = (ch_A.Checked == true ? "T" : (ch_A.Checked == false ? "N" : ""));
-            ret_pac.zgoda_B = (ch_B.Checked == true ? "T" : (ch_B.Checked == false ? "N" : ""));
-            ret_pac.zgoda_C = (ch_C.Checked == true ? "T" : (ch_C.Checked == false ? "N" : ""));
-            ret_pac.zgoda_Z1 = (ch_Z1.Checked == true ? "T" : (ch_Z1.Checked == false ? "N" : ""));
-            ret_pac.zgoda_Z2 = (ch_Z2.Checked == true ? "T" : (ch_Z2.Checked == false ? "N" : ""));
-            ret_pac.zgoda_T = (ch_T.Checked == true ? "T" : (ch_T.Checked == false ? "N" : ""));
-            ret_pac.zgoda_S = (ch_S.Checked == true ? "T" : (ch_S.Checked == false ? "N" : ""));
-            ret_pac.zgoda_E = (ch_E.Checked == true ? "T" : (ch_E.Checked == false ? "N" : ""));
-            ret_pac.zgoda_P = (ch_P.Checked == true ? "T" : (ch_P.Checked == false ? "N" : ""));
+            // Checked gives 'T', unchecked 'N' and indeterminate an empty string, as in the save.
+            ret_pac.zgoda_A = (ch_A.CheckState == CheckState.Checked ? "T" : (ch_A.CheckState == CheckState.Unchecked ? "N" : ""));
+            ret_pac.zgoda_B = (ch_B.CheckState == CheckState.Checked ? "T" : (ch_B.CheckState == CheckState.Unchecked ? "N" : ""));
+            ret_pac.zgoda_C = (ch_C.CheckState == CheckState.Checked ? "T" : (ch_C.CheckState == CheckState.Unchecked ? "N" : ""));
+            ret_pac.zgoda_Z1 = (ch_Z1.CheckState == CheckState.Checked ? "T" : (ch_Z1.CheckState == CheckState.Unchecked ? "N" : ""));
+            ret_pac.zgoda_Z2 = (ch_Z2.CheckState == CheckState.Checked ? "T" : (ch_Z2.CheckState == CheckState.Unchecked ? "N" : ""));
+            ret_pac.zgoda_T = (ch_T.CheckState == CheckState.Checked ? "T" : (ch_T.CheckState == CheckState.Unchecked ? "N" : ""));
+            ret_pac.zgoda_S = (ch_S.CheckState == CheckState.Checked ? "T" : (ch_S.CheckState == CheckState.Unchecked ? "N" : ""));
+            ret_pac.zgoda_E = (ch_E.CheckState == CheckState.Checked ? "T" : (ch_E.CheckState == CheckState.Unchecked ? "N" : ""));
+            ret_pac.zgoda_P = (ch_P.CheckState == CheckState.Checked ? "T" : (ch_P.CheckState == CheckState.Unchecked ? "N" : ""));
 
             // ret_pac also holds the other fields from the last row shown or the last save, so
             // what is printed depends on which of these happened most recently.

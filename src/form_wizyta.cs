@@ -461,6 +461,30 @@ namespace TALTAREL
             tb_kodp.Text = ret_pac.kod_poczt;
             tb_miasto.Text = ret_pac.miasto;
             tb_adres.Text = ret_pac.adres;
+            // zgody, osoby 2 i 3, leki, uczulenia, inne i info też do formularza - zapis bierze wszystko z formularza
+            ch_A.Checked = dr.Cells["zgoda_A"].Value.ToString() == "T";
+            ch_B.Checked = dr.Cells["zgoda_B"].Value.ToString() == "T";
+            ch_C.Checked = dr.Cells["zgoda_C"].Value.ToString() == "T";
+            ch_T.Checked = dr.Cells["zgoda_T"].Value.ToString() == "T";
+            ch_S.Checked = dr.Cells["zgoda_S"].Value.ToString() == "T";
+            ch_E.Checked = dr.Cells["zgoda_E"].Value.ToString() == "T";
+            ch_P.Checked = dr.Cells["zgoda_P"].Value.ToString() == "T";
+            ch_Z1.Checked = dr.Cells["zgoda_Z1"].Value.ToString() == "T";
+            ch_Z2.Checked = dr.Cells["zgoda_Z2"].Value.ToString() == "T";
+            tb_pesel2.Text = dr.Cells["pesel2"].Value.ToString();
+            tb_imie2.Text = dr.Cells["imie2"].Value.ToString();
+            tb_nazwisko2.Text = dr.Cells["nazwisko2"].Value.ToString();
+            tb_telefon2.Text = dr.Cells["komorka2"].Value.ToString();
+            tb_email2.Text = dr.Cells["email2"].Value.ToString();
+            tb_pesel3.Text = dr.Cells["pesel3"].Value.ToString();
+            tb_imie3.Text = dr.Cells["imie3"].Value.ToString();
+            tb_nazwisko3.Text = dr.Cells["nazwisko3"].Value.ToString();
+            tb_telefon3.Text = dr.Cells["komorka3"].Value.ToString();
+            tb_email3.Text = dr.Cells["email3"].Value.ToString();
+            rt_leki.Text = dr.Cells["leki"].Value.ToString();
+            rt_ucz.Text = dr.Cells["uczulenia"].Value.ToString();
+            rt_inne.Text = dr.Cells["inne"].Value.ToString();
+            rt_info.Text = dr.Cells["info"].Value.ToString();
             akt_wiz.pacjent = ret_pac;
             lb_conf.Visible = true;
         }
@@ -630,12 +654,12 @@ namespace TALTAREL
                 }
                 else
                 {
-                    // The new kod is the highest kod plus 1; on an empty table MAX gives NULL, the
-                    // conversion fails, kdp stays -1 and no patient is inserted.
+                    // The new kod is the highest kod plus 1; on an empty table MAX gives NULL and
+                    // the first patient gets kod 1.
                     ss = "SELECT MAX(kod) + 1 AS wolny FROM CV_PACJENT ";
                     cc = new MySqlCommand(ss, sc);
                     int kdp = -1;
-                    try { kdp = Convert.ToInt32(cc.ExecuteScalar()); } catch { }
+                    try { object wk = cc.ExecuteScalar(); kdp = (wk is DBNull) ? 1 : Convert.ToInt32(wk); } catch { }
                     if (kdp>0)
                     {
                         ss = "INSERT INTO CV_PACJENT (kod, imie, nazwisko, pesel, " +
