@@ -1296,6 +1296,12 @@ namespace TALTAREL
                 CV_wizyta nw = new CV_wizyta();
                 nw.data_od = new DateTime(akt_dti.Year, akt_dti.Month, akt_dti.Day,
                                              h_of, m_of, 0);
+                nw.data_do = nw.data_od;
+                nw.pracownik = id_prc;
+                nw.stanowisko = 1;
+                nw.typ = "P";
+                nw.rodzaj = "K";
+                nw.telewizyta = "N";
                 form_wizyta fw = new form_wizyta(cs, cs_dod, rek_par1, nw, tb_lek, akt_user);
                 fw.ShowDialog();
                 show_graf();
