@@ -50,7 +50,10 @@ namespace TALTAREL.Tests
             {
                 FileDialog fd = program.pole<FileDialog>(d, "owner");
                 program.pole<ComboBox>(fd, "fileNameComboBox").Text = plik;
-                program.pole<Button>(fd, "openSaveButton").PerformClick();
+                // "Open" okna Mono czeka na wątek listujący folder: klik dopiero po jego końcu
+                Timer t = new Timer { Interval = 1500 };
+                t.Tick += (s, e) => { t.Stop(); program.pole<Button>(fd, "openSaveButton").PerformClick(); };
+                t.Start();
             });
             wew.gdy("f_ask_name", a =>
             {

@@ -46,19 +46,18 @@ namespace TALTAREL.Tests
                 {
                     obsluzone.Add(f);
                     akcje.Remove(typ);
-                    // poza obsługą timera: akcja może otworzyć kolejne okno modalne
-                    f.BeginInvoke(new Action(() =>
-                    {
-                        try { akcja(f); }
-                        catch (Exception ex) { bledy.Add(ex); f.Close(); }
-                    }));
+                    // w czasie akcji ten timer nie działa: okna modalne otwarte w akcji
+                    // obsługuje drugi obiekt okna (utworzony wcześniej)
+                    try { akcja(f); }
+                    catch (Exception ex) { bledy.Add(ex); f.Close(); }
                 }
                 else if (typ == "MessageBoxForm")
                 {
                     obsluzone.Add(f);
                     komunikaty.Add((string)program.pole<string>(f, "msgbox_text"));
                     Button[] bt = program.pole<Button[]>(f, "buttons");
-                    Button b = bt.FirstOrDefault(x => x != null && x.DialogResult == odpowiedz) ?? bt.First(x => x != null);
+                    // pod Mono przyciski MessageBox nie mają DialogResult: szukany po napisie (Yes, No, ...)
+                    Button b = bt.FirstOrDefault(x => x != null && x.Text.Replace("&", "") == odpowiedz.ToString()) ?? bt.First(x => x != null);
                     b.PerformClick();
                 }
                 else if (typ == "form_name")

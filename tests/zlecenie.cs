@@ -13,6 +13,7 @@ namespace TALTAREL.Tests
             const string baza = "t_zlec";
             using (okna ok = new okna())
             using (Form_KLINIKA f = program.start(baza, true))
+            using (okna wew = new okna())   // okna otwierane w akcji ok
             {
                 program.wywolaj(f, "lb_demo_Click", f, EventArgs.Empty);
                 program.sql(baza, "INSERT INTO CV_ZLECENIA (guid, pacjent, pracownik, status, data_start, time_rej, prac_rej) VALUES ('z-1', 1, 1, 'NEW', NOW(), NOW(), 1)");
@@ -29,7 +30,7 @@ namespace TALTAREL.Tests
                 string notatka = null;
                 ok.gdy("form_zlecenie", z =>
                 {
-                    ok.gdy("form_szabl", s =>
+                    wew.gdy("form_szabl", s =>
                     {
                         program.wywolaj(s, "lb_new_LinkClicked", s, null);
                         program.pole<TextBox>(s, "tb_nazwa").Text = "Kontrola";
@@ -42,10 +43,10 @@ namespace TALTAREL.Tests
                     notatka = program.pole<RichTextBox>(z, "rt_akt").Text;
                     program.wywolaj(z, "bt_add_Click", z, EventArgs.Empty);
 
-                    ok.gdy("f_dod_poz", d => program.wywolaj(d, "bt_dod_Click", d, EventArgs.Empty));
+                    wew.gdy("f_dod_poz", d => program.wywolaj(d, "bt_dod_Click", d, EventArgs.Empty));
                     program.wywolaj(z, "lb_dod_LinkClicked", z, null);
 
-                    ok.odpowiedz = DialogResult.Yes;
+                    wew.odpowiedz = DialogResult.Yes;
                     program.wywolaj(z, "bt_zak_Click", z, EventArgs.Empty);
                 });
                 program.wywolaj(f, "grid_main_CellDoubleClick", lista, new DataGridViewCellEventArgs(0, 0));
