@@ -4,6 +4,7 @@
 set -e
 cd "$(dirname "$0")/.."
 dotnet build tests/TALTAREL.Tests.csproj -nologo -v q >/dev/null || dotnet build tests/TALTAREL.Tests.csproj -nologo -v q
+bash stubs/start.sh
 RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export LANG=C.UTF-8
 xvfb-run -a -s "-screen 0 1600x1000x24" mono "$RUNNER" tests/bin/Debug/net48/TALTAREL.Tests.dll -parallel none -noshadow "$@"

@@ -8,5 +8,5 @@ for s in licencja kursy czas; do
     pgrep -f "stubs/$s.py|^python3 $s.py" >/dev/null || (setsid python3 "$PWD/$s.py" >/tmp/stub_$s.log 2>&1 &)
 done
 mkdir -p /tmp/taltarel_ftp
-pgrep -f "pyftpdlib" >/dev/null || (setsid python3 -m pyftpdlib -i 127.0.0.1 -p 8021 -u ftp_user -P ftp_pass -d /tmp/taltarel_ftp -w >/tmp/stub_ftp.log 2>&1 &)
+pgrep -f "pyftpdlib" >/dev/null || (setsid /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 8021 -u ftp_user -P ftp_pass -d /tmp/taltarel_ftp -w >/tmp/stub_ftp.log 2>&1 &)
 sleep 1
