@@ -57,7 +57,7 @@ namespace TALTAREL
             string xid = sek[4].Trim();
             string xlogo = sek[5].Trim();
             
-            string pth = System.IO.Path.Combine(Application.StartupPath, "TALTAREL.EXE.CONFIG");
+            string pth = System.IO.Path.Combine(Application.StartupPath, "TALTAREL.exe.config");
             
             string configurationFile = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + Environment.NewLine;
             configurationFile += "<configuration>" + Environment.NewLine;
