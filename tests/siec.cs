@@ -48,7 +48,7 @@ namespace TALTAREL.Tests
         [Fact]
         public void odmowa_serwera_licencji_konczy_sie_wersja_demo()
         {
-            string plik = Path.Combine(Application.StartupPath, "TALTAREL.EXE.CONFIG");
+            string plik = Path.Combine(Application.StartupPath, "TALTAREL.exe.config");
             using (okna ok = new okna())
             {
                 ok.gdy("form_name", n =>
