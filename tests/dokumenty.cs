@@ -51,8 +51,14 @@ namespace TALTAREL.Tests
                 FileDialog fd = program.pole<FileDialog>(d, "owner");
                 program.pole<ComboBox>(fd, "fileNameComboBox").Text = plik;
                 // "Open" okna Mono czeka na wątek listujący folder: klik dopiero po jego końcu
-                Timer t = new Timer { Interval = 1500 };
-                t.Tick += (s, e) => { t.Stop(); program.pole<Button>(fd, "openSaveButton").PerformClick(); };
+                Timer t = new Timer { Interval = 500 };
+                t.Tick += (s, e) =>
+                {
+                    System.Threading.Thread w = program.pole<System.Threading.Thread>(program.pole<object>(fd, "vfs"), "worker");
+                    if (w != null && w.IsAlive) return;
+                    t.Stop();
+                    program.pole<Button>(fd, "openSaveButton").PerformClick();
+                };
                 t.Start();
             });
             wew.gdy("f_ask_name", a =>
