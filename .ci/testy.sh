@@ -7,4 +7,4 @@ dotnet build tests/TALTAREL.Tests.csproj -nologo -v q >/dev/null || dotnet build
 bash stubs/start.sh
 RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export LANG=C.UTF-8
-xvfb-run -a -s "-screen 0 1600x1000x24" mono "$RUNNER" tests/bin/Debug/net48/TALTAREL.Tests.dll -parallel none -noshadow "$@"
+timeout 1800 xvfb-run -a -s "-screen 0 1600x1000x24" mono "$RUNNER" tests/bin/Debug/net48/TALTAREL.Tests.dll -parallel none -noshadow "$@"
