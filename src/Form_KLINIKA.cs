@@ -238,6 +238,7 @@ namespace TALTAREL
             System.Configuration.Configuration config = System.Configuration.ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
 
             // wczytaj ustawienia
+            int n_kluczy = config.AppSettings.Settings.Count;
 
             try
             {
@@ -297,7 +298,9 @@ namespace TALTAREL
                 config.AppSettings.Settings.Remove("user_logo");
                 config.AppSettings.Settings.Add("user_logo",user_logo);
             }
-            config.Save(System.Configuration.ConfigurationSaveMode.Modified, false);
+            // zapis tylko po dodaniu brakującego klucza (Mono przy zapisie bez zmian czyści appSettings)
+            if (config.AppSettings.Settings.Count != n_kluczy)
+                config.Save(System.Configuration.ConfigurationSaveMode.Modified, false);
 
             if (user_info.Length == 0 || user_info.Trim().Equals("demo") || (user_info.Length >= 5 && user_info.Substring(0, 5).Equals("ERROR")))
             {
@@ -1917,12 +1920,15 @@ namespace TALTAREL
         }
         private void bt_end_Click(object sender, EventArgs e)
         {
+            // Mono nie zamyka wyłączonego okna (bez licencji)
+            this.Enabled = true;
             Close();
         }
         private void Form_KLINIKA_Activated(object sender, EventArgs e)
         {
             if (czy_close || spec_start == "X")
             {
+                this.Enabled = true;
                 this.Close();
             }
 
@@ -1940,6 +1946,7 @@ namespace TALTAREL
                     config2.AppSettings.Settings.Remove("user_logo");
                     config2.Save();
                     this.Tag = "1";
+                    this.Enabled = true;
                     this.Close();
                 }
             }

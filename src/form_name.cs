@@ -68,6 +68,9 @@ namespace TALTAREL
             configurationFile += "      <add key=\"user_pass\" value=\"" + user + "\" />" + Environment.NewLine;
             configurationFile += "      <add key=\"user_enid\" value=\"" + xid + "\" />" + Environment.NewLine;
             configurationFile += "      <add key=\"user_logo\" value=\"" + xlogo + "\" />" + Environment.NewLine;
+            // pozostałe ustawienia programu (adresy usług) zostają w pliku
+            foreach (string k in System.Configuration.ConfigurationManager.AppSettings.AllKeys.Where(x => !x.StartsWith("user_")))
+                configurationFile += "      <add key=\"" + k + "\" value=\"" + System.Configuration.ConfigurationManager.AppSettings[k] + "\" />" + Environment.NewLine;
             configurationFile += "   </appSettings>" + Environment.NewLine;
             configurationFile += "</configuration>" + Environment.NewLine;
 

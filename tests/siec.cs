@@ -58,9 +58,20 @@ namespace TALTAREL.Tests
                     program.pole<Button>(n, "bt_ok").PerformClick();
                 });
                 using (Form_KLINIKA f = program.start(baza))
+                {
                     Assert.Contains(ok.komunikaty, k => k.StartsWith("Informacje pobrano"));
-                string info = File.ReadAllLines(plik).First(l => l.Contains("user_info"));
+                    // okno bez licencji zamyka się samo; jego FormClosing kończy proces, więc w teście tylko notujemy zamknięcie
+                    f.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), f, "Form_KLINIKA_FormClosing");
+                    bool zamkniete = false;
+                    f.FormClosing += (s, e) => zamkniete = true;
+                    f.Show();
+                    program.wywolaj(f, "Form_KLINIKA_Activated", f, EventArgs.Empty);   // Xvfb bez menedżera okien nie aktywuje okna
+                    Assert.True(program.czekaj(() => zamkniete), "program nie zakończył się");
+                }
+                string[] linie = File.ReadAllLines(plik);
+                string info = linie.First(l => l.Contains("user_info"));
                 File.Delete(plik);
+                Assert.Contains(linie, l => l.Contains("adres_licencji"));
                 Assert.Contains("value=\"ERROR - brak licencji", info);
                 try
                 {

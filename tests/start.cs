@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Windows.Forms;
 using Xunit;
 
@@ -31,6 +32,21 @@ namespace TALTAREL.Tests
                 Assert.True(Convert.ToInt32(program.sql1("t_demo", "SELECT COUNT(*) FROM CV_PACJENT")) > 0);
                 Assert.True(Convert.ToInt32(program.sql1("t_demo", "SELECT COUNT(*) FROM CV_GRAFIK WHERE DATE(data_start)=CURDATE()")) > 0);
             }
+        }
+
+        [Fact]
+        public void ponowny_start_zachowuje_adresy_uslug_i_klucz_licencji()
+        {
+            Configuration cfg = ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
+            cfg.AppSettings.Settings.Remove("adres_czasu");
+            cfg.AppSettings.Settings.Add("adres_czasu", "127.0.0.1:8013");
+            cfg.Save();
+            using (okna ok = new okna())
+                for (int i = 0; i < 2; i++)
+                    using (Form_KLINIKA f = program.start("t_start")) { }
+            cfg = ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
+            Assert.Equal("127.0.0.1:8013", cfg.AppSettings.Settings["adres_czasu"]?.Value);
+            Assert.NotNull(cfg.AppSettings.Settings["user_info"]);
         }
 
         [Fact]
