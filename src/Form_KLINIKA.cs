@@ -3240,7 +3240,7 @@ namespace TALTAREL
                 }
                 else
                 {
-                    zlec += "tz.zlecenie>0 ";
+                    zlec += "FALSE ";   // bez oczekujących: decydują tylko zaznaczone statusy
                 }
                 string wych = "";
                 if (ch_akt.Checked)

@@ -81,6 +81,28 @@ namespace TALTAREL.Tests
         }
 
         [Fact]
+        public void okno_glowne_kazdy_status_sam_pokazuje_tylko_swoje_wizyty()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = start(ok, true))
+            {
+                program.sql(B, "INSERT INTO CV_ZLECENIA (guid, status) SELECT guid, IF(graf_id=1,'NEW','OLD') FROM CV_GRAFIK WHERE graf_id IN (1,2)");
+                DataGridView g = program.pole<DataGridView>(f, "grid_rec");
+                CheckBox nowe = program.pole<CheckBox>(f, "ch_new"), akt = program.pole<CheckBox>(f, "ch_akt"), old = program.pole<CheckBox>(f, "ch_old");
+                Func<CheckBox, string> sam = c =>
+                {
+                    c.Checked = true;
+                    foreach (CheckBox x in new[] { nowe, akt, old }) if (x != c) x.Checked = false;
+                    klik(program.pole<LinkLabel>(f, "lb_ref"));
+                    return string.Join(",", ((DataTable)g.DataSource).Rows.Cast<DataRow>().Select(r => r["graf_id"]).OrderBy(k => k));
+                };
+                Assert.Equal("2", sam(old));
+                Assert.Equal("1", sam(akt));
+                Assert.Equal("3,4", sam(nowe));
+            }
+        }
+
+        [Fact]
         public void pierwsze_logowanie_zapisuje_powtorzone_haslo()
         {
             using (okna ok = new okna())
