@@ -1251,6 +1251,7 @@ namespace TALTAREL
             string ident = "CMV";
             form_prc f = new form_prc(ident, cs, cs_dod, rek_par1, akt_user, "ADMIN");
             f.ShowDialog();
+            fill_prac();
         }
 
         private void opcMenuItem_Click(object sender, EventArgs e)

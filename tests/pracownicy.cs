@@ -60,6 +60,36 @@ namespace TALTAREL.Tests
         }
 
         [Fact]
+        public void uzytkownik_dodany_i_zablokowany_przez_admina_od_razu_przy_logowaniu()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = program.start(baza, true))
+            {
+                Assert.Equal("ADMIN", program.zaloguj(f, "ADMIN", "admin"));
+                w_oknie(ok, () => f.Menu.MenuItems[1].PerformClick(), p =>   // "Użytkownicy / Kody dostępu"
+                {
+                    Button nowy = program.pole<Button>(p, "bt_new");
+                    nowy.PerformClick();
+                    program.pole<TextBox>(p, "k_im").Text = "Jan";
+                    program.pole<TextBox>(p, "k_naz").Text = "Tkacz";
+                    program.pole<TextBox>(p, "k_log").Text = "JANT";
+                    nowy.PerformClick();
+                    wybierz(p, "login", "0000");
+                    program.pole<CheckBox>(p, "ch_blok").Checked = true;
+                });
+                program.wywolaj(f, "bt_log_Click", f, EventArgs.Empty);
+                program.zaloguj(f, "0000", "0000");
+                Assert.Equal("Błędne dane logowania!...", program.pole<Label>(f, "lab_user").Text);
+                ok.gdy("f_ask_name", a =>
+                {
+                    program.pole<TextBox>(a, "tb_nazwa").Text = "nowe1";
+                    program.pole<Button>(a, "bt_ok").PerformClick();
+                });
+                Assert.Equal("USER", program.zaloguj(f, "JANT", "nowe1"));
+            }
+        }
+
+        [Fact]
         public void pracownik_nowy_poprawiony_nieobecnosc_i_godziny_zapisane()
         {
             using (okna ok = new okna())
