@@ -793,7 +793,9 @@ namespace TALTAREL
         }
         private void Form_KLINIKA_Load(object sender, System.EventArgs e)
         {
-            // pokaż na początku menu zamknij i demo
+            // pokaż na początku menu zamknij i demo; Mono przy Menu wraca do ClientSize z projektanta
+            // (sprzed skalowania czcionki), ukrytych panel1 i tbc_main nie przesuwa: zostaw obecny
+            ClientSize = ClientSize;
             menu_close();
         }
 
