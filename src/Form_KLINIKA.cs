@@ -796,7 +796,9 @@ namespace TALTAREL
         }
         private void Form_KLINIKA_Load(object sender, System.EventArgs e)
         {
-            // pokaż na początku menu zamknij i demo
+            // pokaż na początku menu zamknij i demo; Mono przy Menu wraca do ClientSize z projektanta
+            // (sprzed skalowania czcionki), ukrytych panel1 i tbc_main nie przesuwa: zostaw obecny
+            ClientSize = ClientSize;
             menu_close();
         }
 
@@ -1254,6 +1256,7 @@ namespace TALTAREL
             string ident = "CMV";
             form_prc f = new form_prc(ident, cs, cs_dod, rek_par1, akt_user, "ADMIN");
             f.ShowDialog();
+            fill_prac();
         }
 
         private void opcMenuItem_Click(object sender, EventArgs e)
@@ -3247,7 +3250,7 @@ namespace TALTAREL
                 }
                 else
                 {
-                    zlec += "tz.zlecenie>0 ";
+                    zlec += "FALSE ";   // bez oczekujących: decydują tylko zaznaczone statusy
                 }
                 string wych = "";
                 if (ch_akt.Checked)
