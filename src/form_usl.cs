@@ -40,7 +40,7 @@ namespace TALTAREL
             temp_tb.Rows.Add(5, "5%");
             temp_tb.Rows.Add(0, "0%");
             // Negative codes keep the column numeric while marking exempt and not-subject rates;
-            // gross price arithmetic still applies them as percentages.
+            // gross price arithmetic counts them as 0%.
             temp_tb.Rows.Add(-1, "zw");   // -1 oznacza zwolniony z VAT
             temp_tb.Rows.Add(-2, "np");   // -2 oznacza nie podlega
 
@@ -263,9 +263,8 @@ namespace TALTAREL
             try { vat = Convert.ToDecimal(cb_vat.SelectedValue); } catch { };
             decimal brutto = 0;
             // Gross is net × (100 + rate) / 100, rounded to two places: 100.00 at 23 gives 123.00,
-            // at 8 gives 108.00. For "zw" (-1) and "np" (-2) the factor drops below 1, so 100.00
-            // shows 99.00 and 98.00.
-            brutto = Math.Round(netto * (100 + vat) / 100, 2);
+            // at 8 gives 108.00. "zw" (-1) and "np" (-2) count as 0%, so gross equals net.
+            brutto = Math.Round(netto * (100 + Math.Max(vat, 0)) / 100, 2);
             tb_brutto.Text = brutto.ToString("#0.00");
         }
 
@@ -366,10 +365,9 @@ namespace TALTAREL
 
             if (done)
             {
-                // The list is reloaded on the next Activated, not now, so the grid still shows old
-                // data until the form regains focus.
                 do_ref = true; // przy następnym Activated będzie odświeżona kartoteka
                 MessageBox.Show("Zmiany zostały zapisane...", "Gotowe...", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                form_usl_Activated(this, EventArgs.Empty); // Mono nie zgłasza Activated po zamknięciu komunikatu
             }
         }
 

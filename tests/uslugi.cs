@@ -38,5 +38,44 @@ namespace TALTAREL.Tests
                 usl.Close();
             }
         }
+
+        [Fact]
+        public void dwie_uslugi_zapisane_po_kolei_sa_na_liscie_raz()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = program.start("t_usl", true))
+            {
+                Assert.Equal("USER", program.zaloguj(f, "0000", "0000"));
+                program.wywolaj(f, "bt_usl_Click", f, EventArgs.Empty);
+                Form usl = Application.OpenForms.Cast<Form>().First(x => x is form_usl);
+                DataGridView g = program.pole<DataGridView>(usl, "grid1");
+                foreach (string kod in new[] { "U01", "U02" })
+                {
+                    program.wywolaj(usl, "lb_new_LinkClicked", usl, null);
+                    program.pole<TextBox>(usl, "tb_kod").Text = kod;
+                    program.wywolaj(usl, "lb_save_LinkClicked", usl, null);
+                    Assert.Single(g.Rows.Cast<DataGridViewRow>(), r => r.Cells["kod"].Value.ToString() == kod);
+                    Assert.False(program.pole<LinkLabel>(usl, "lb_save").Enabled);
+                }
+                usl.Close();
+            }
+        }
+
+        [Fact]
+        public void usluga_zwolniona_z_vat_ma_brutto_rowne_netto()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = program.start("t_usl", true))
+            {
+                Assert.Equal("USER", program.zaloguj(f, "0000", "0000"));
+                program.wywolaj(f, "bt_usl_Click", f, EventArgs.Empty);
+                Form usl = Application.OpenForms.Cast<Form>().First(x => x is form_usl);
+                program.wywolaj(usl, "lb_new_LinkClicked", usl, null);
+                program.pole<ComboBox>(usl, "cb_vat").SelectedValue = -1;
+                program.pole<TextBox>(usl, "tb_netto").Text = "2500.00";
+                Assert.Equal("2500.00", program.pole<TextBox>(usl, "tb_brutto").Text);
+                usl.Close();
+            }
+        }
     }
 }
