@@ -1672,14 +1672,11 @@ namespace TALTAREL
         private void chatMenuItem_Click(object sender, EventArgs e)
         {
 
-            if (thrc == null || thrc.IsAlive == false)
+            if (Application.OpenForms["MAIN_CHAT"] == null)   // komunikator w wątku programu: pod Mono okna w drugim wątku UI zawieszają X11
             {
-                ThreadStart tr = new ThreadStart(new chat_Thread("KLN", cs, cs_dod, rek_par1, akt_user).StartUiThread);
-                thrc = new Thread(tr);
-                thrc.SetApartmentState(ApartmentState.STA);
                 try
                 {
-                    thrc.Start();
+                    new chat_Thread("KLN", cs, cs_dod, rek_par1, akt_user).StartUiThread();
                 }
                 catch
                 { }
@@ -4083,12 +4080,9 @@ namespace TALTAREL
                 {
                     if (thrc == null || thrc.IsAlive == false)
                     {
-                        ThreadStart tr = new ThreadStart(new chat_Thread("CMV", cs, cs_dod, rek_par1, akt_user).StartUiThread);
-                        thrc = new Thread(tr);
-                        thrc.SetApartmentState(ApartmentState.STA);
                         try
                         {
-                            thrc.Start();
+                            new chat_Thread("CMV", cs, cs_dod, rek_par1, akt_user).StartUiThread();   // w wątku programu (Mono)
                         }
                         catch
                         { }

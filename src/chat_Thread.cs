@@ -3,7 +3,7 @@ using System.Data;
 namespace TALTAREL
 {
     /// <summary>
-    /// Klasa z komunikatorem wykonywana w osobnym wątku
+    /// Klasa otwierająca komunikator w wątku programu (pod Mono okna w drugim wątku UI zawieszają X11)
     /// </summary>
     public class chat_Thread
     {
@@ -31,7 +31,7 @@ namespace TALTAREL
 
             try
             {
-                System.Windows.Forms.Application.Run(fchat);
+                fchat.Show();
             }
             catch { };
         }

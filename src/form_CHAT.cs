@@ -7,7 +7,7 @@ namespace TALTAREL
 {
     /// <summary>
     /// Komunikator: lista wiadomości użytkownika (CV_CHATS), wysyłanie do pracownika lub grupy,
-    /// odpowiedź (form_CHAT_answer) i czat zlecenia (form_CHAT_zlec). Działa w wątku chat_Thread.
+    /// odpowiedź (form_CHAT_answer) i czat zlecenia (form_CHAT_zlec). Otwiera go chat_Thread w wątku programu.
     /// </summary>
     public class form_CHAT : Form
     {

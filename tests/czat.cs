@@ -94,5 +94,40 @@ namespace TALTAREL.Tests
                 }
             }
         }
+
+        [Fact]
+        public void czat_z_timera_i_menu_w_watku_programu_z_czatem_zlecenia()
+        {
+            string folder = "/tmp/taltarel_ftp/czat";
+            System.IO.Directory.CreateDirectory(folder);
+            foreach (string p in System.IO.Directory.GetFiles(folder)) System.IO.File.Delete(p);
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = start())
+            {
+                DataRow rkp = program.pole<DataRow>(f, "rek_par1");
+                rkp["ftp_server"] = "127.0.0.1:8021"; rkp["ftp_user"] = "ftp_user"; rkp["ftp_pass"] = "ftp_pass";
+                rkp["ftp_fol_exp"] = "czat"; rkp["temp_pth"] = System.IO.Path.GetTempPath();
+                program.sql(baza, "INSERT INTO CV_PACJENT (kod, imie, nazwisko) VALUES (77, 'Jan', 'Zlecony')");
+                program.sql(baza, "INSERT INTO CV_ZLECENIA (zlecenie, pacjent, pracownik, opis) VALUES (5, 77, 1, 'Kontrola')");
+                for (int i = 1; i <= 5; i++)
+                    program.sql(baza, "INSERT INTO CV_CHATS (zrodlo, time_rej, nadawca, grupa, adresat, tresc, zlecenie) VALUES ('KOD', NOW() + INTERVAL 1 SECOND, " + (i % 2 + 1) + ", 'KOD', " + (2 - i % 2) + ", 'Wiadomość " + i + "', 5)");
+                program.wywolaj(f, "timer1_Tick", f, EventArgs.Empty);   // nowe wiadomości: timer otwiera komunikator
+                Assert.True(program.czekaj(() => Application.OpenForms["MAIN_CHAT"] != null, 3000));
+                Form c = Application.OpenForms["MAIN_CHAT"];
+                Assert.False(c.InvokeRequired);   // w wątku programu
+                program.wywolaj(c, "bt_zlec_Click", c, EventArgs.Empty);
+                Form z = Application.OpenForms["XHAT_000005000000"];
+                for (int i = 1; i <= 5; i++) Assert.Contains("Wiadomość " + i, program.pole<RichTextBox>(z, "rt_old").Text);
+                program.pole<RichTextBox>(z, "rt_do").Text = "Już idę";
+                program.wywolaj(z, "bt_send_MouseDown", z, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Assert.Equal(1L, program.sql1(baza, "SELECT COUNT(*) FROM CV_CHATS WHERE zlecenie=5 AND nadawca=1 AND tresc LIKE '%Już idę'"));
+                Assert.Single(System.IO.Directory.GetFiles(folder, "CV_MCH_*.TXT"));
+                z.Close();
+                c.Close();
+                program.wywolaj(f, "chatMenuItem_Click", f, EventArgs.Empty);   // program działa dalej: komunikator z menu
+                Assert.Single(Application.OpenForms.OfType<form_CHAT>());
+                Application.OpenForms["MAIN_CHAT"].Close();
+            }
+        }
     }
 }
