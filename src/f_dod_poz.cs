@@ -158,6 +158,7 @@ namespace TALTAREL {
                 DataRow[] wiersze = tbu.Select(sqr);
                 DataView dv = (wiersze.Length > 0 ? wiersze.CopyToDataTable() : tbu.Clone()).DefaultView;
                 grid1.DataSource = dv;
+                rw = grid1.CurrentRow; // wiersz nowego widoku (null, gdy pusty)
             }
         }
 
