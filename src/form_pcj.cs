@@ -792,7 +792,7 @@ public class form_pcj : Form
                     scm = new MySqlCommand(slk, sc);
                     scm.Parameters.AddWithValue("@pesel", xpe);
                     akt_id_pac = Convert.ToInt64( scm.ExecuteScalar() );
-                    if (ret_pac.id > 0 && akt_id_pac != ret_pac.id)
+                    if (ret_pac.id > 0 && akt_id_pac > 0 && akt_id_pac != ret_pac.id)
                     {
                         MessageBox.Show("Taki PESEL (" + xpe + ") ma już inny pacjent...", "Nic z tego...", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
