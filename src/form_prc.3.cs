@@ -146,7 +146,7 @@ namespace TALTAREL
             u.imie = k_im.Text;
             u.id = akt_prac_id;
 
-            form_doks f = new form_doks("PRAC", u, cs, cs_dod, rek_par1, akt_user); f.Show();
+            form_doks f = new form_doks("PRAC", u, cs, cs_dod, rek_par1, akt_user); f.Show(this);
         }
 
         private void bt_det_Click(object sender, EventArgs e)
