@@ -58,5 +58,39 @@ namespace TALTAREL.Tests
                 Assert.Equal("KAS", program.sql1(baza, "SELECT status FROM CV_ZLECENIA WHERE zlecenie=1"));
             }
         }
+
+        [Fact]
+        public void usluga_po_szukaniu_bez_wyniku_nic_nie_wybrales()
+        {
+            const string baza = "t_zlec";
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = program.start(baza, true))
+            using (okna wew = new okna())   // okna otwierane w akcji ok
+            using (okna wew2 = new okna())  // komunikat z okna usług (akcja wew)
+            {
+                program.wywolaj(f, "lb_demo_Click", f, EventArgs.Empty);
+                program.sql(baza, "INSERT INTO CV_ZLECENIA (guid, pacjent, pracownik, status, data_start, time_rej, prac_rej) VALUES ('z-1', 1, 1, 'NEW', NOW(), NOW(), 1)");
+                Assert.Equal("USER", program.zaloguj(f, "0000", "0000"));
+                program.wywolaj(f, "lb_ref_LinkClicked", f, null);
+                f.Show();
+                program.pole<TabControl>(f, "tbc_main").SelectedIndex = 1;
+                program.czekaj(() => false, 500);
+                ok.gdy("form_zlecenie", z =>
+                {
+                    wew.gdy("f_dod_poz", d =>
+                    {
+                        program.pole<TextBox>(d, "tb_seek").Text = "nie ma takiej usługi";
+                        program.wywolaj(d, "bt_dod_Click", d, EventArgs.Empty);
+                        d.Close();
+                    });
+                    program.wywolaj(z, "lb_dod_LinkClicked", z, null);
+                    z.Close();
+                });
+                program.wywolaj(f, "grid_main_CellDoubleClick", program.pole<DataGridView>(f, "grid_main"), new DataGridViewCellEventArgs(0, 0));
+                f.Hide();
+                Assert.Equal(new[] { "Nic nie wybrałeś..." }, wew2.komunikaty);
+                Assert.Equal(0L, program.sql1(baza, "SELECT COUNT(*) FROM CV_ZLEC_DET"));
+            }
+        }
     }
 }
