@@ -180,6 +180,31 @@ namespace TALTAREL.Tests
         }
 
         [Fact]
+        public void korekta_pacjenta_na_wolny_pesel_bez_komunikatu_na_cudzy_odmowa()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = start(ok, true))
+            using (okna wew = new okna())   // komunikaty z okna pacjentów (akcja ok)
+            {
+                program.sql(B, "UPDATE CV_PACJENT SET pesel='90020254321' WHERE kod=2");
+                program.pole<TextBox>(f, "tb_seek").Text = "Szachrajka";
+                ok.gdy("form_pcj", p =>
+                {
+                    foreach (string pesel in new[] { "80010112345", "90020254321" })
+                    {
+                        program.pole<Button>(p, "bt_kor").PerformClick();
+                        program.pole<TextBox>(p, "tb_pes").Text = pesel;
+                        program.pole<Button>(p, "bt_save").PerformClick();
+                    }
+                    p.Close();
+                });
+                program.wywolaj(f, "bt_pacjent_Click", f, EventArgs.Empty);
+                Assert.Equal(new[] { "Taki PESEL (90020254321) ma już inny pacjent..." }, wew.komunikaty);
+                Assert.Equal("80010112345", program.sql1(B, "SELECT pesel FROM CV_PACJENT WHERE kod=1"));
+            }
+        }
+
+        [Fact]
         public void wizyta_dla_istniejacego_pacjenta_nie_kasuje_jego_danych()
         {
             using (okna ok = new okna())
