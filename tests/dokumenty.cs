@@ -155,5 +155,35 @@ namespace TALTAREL.Tests
                 Assert.Contains("wynik.png|wzór ankiety", nazwy);
             }
         }
+
+        [Fact]
+        public void wzor_pdf_zaznaczony_i_pojedynczy_drukowane_do_kolejki_pdf()
+        {
+            // cups-pdf (drukarka domyślna) zapisuje wydruki w ~/PDF; nazwa z tytułu: ścieżki pliku w tmp
+            string kolejka = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            Func<int> wydruki = () => Directory.Exists(kolejka) ? Directory.GetFiles(kolejka, "*t_doks_tmp*").Length : 0;
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = start())
+            using (okna wew = new okna())   // okna otwierane w akcji ok (timer ok jest wtedy zajęty)
+            {
+                int przed = wydruki();
+                ok.gdy("form_form", ff =>
+                {
+                    string plik = Path.Combine(tmp, "ankieta.pdf");
+                    File.Copy("/usr/share/cups/data/default-testpage.pdf", plik, true);
+                    wybierz_plik(wew, plik, "ankieta do druku");
+                    program.wywolaj(ff, "bt_dodp_Click", ff, EventArgs.Empty);
+                    Panel_form p = program.pole<System.Collections.Generic.List<Panel_form>>(ff, "panels").First(x => x.tb_nazwa.Text == "ankieta.pdf");
+                    p.ch_dr.Checked = true;
+                    wew.odpowiedz = DialogResult.Yes;   // "Wydrukować zaznaczone?"
+                    program.wywolaj(ff, "lb_dr_LinkClicked", ff, null);
+                    program.wywolaj(p, "lb_dr_LinkClicked", p, null);   // "wydrukuj formularz"
+                    ff.Close();
+                });
+                program.wywolaj(f, "bt_form_Click", f, EventArgs.Empty);
+                Assert.Contains("Zaznaczone formularze zostały wydrukowane...", wew.komunikaty);
+                Assert.True(program.czekaj(() => wydruki() == przed + 2, 30000));
+            }
+        }
     }
 }
