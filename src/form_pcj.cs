@@ -958,7 +958,7 @@ public class form_pcj : Form
             dks_user.id = (int)ret_pac.id;
             // "PACJ" is passed to form_doks together with both connection strings.
             form_doks dks = new form_doks("PACJ", dks_user, cs, cs_dod, rek_par1, akt_user);
-            dks.Show(this);
+            dks.ShowDialog(this);
         }
 
         protected override void Dispose(bool disposing)

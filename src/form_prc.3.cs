@@ -139,14 +139,15 @@ namespace TALTAREL
         private void bt_doks_Click(object sender, EventArgs e)
         {
             // The documents form receives the current employee, built from the selection and the
-            // name fields. It opens without blocking this form.
+            // name fields. It opens modally, since under Mono a window shown without blocking drops
+            // behind a modal one.
             CV_user u = new CV_user();
             u.kod = akt_prac;
             u.nazwisko = k_naz.Text;
             u.imie = k_im.Text;
             u.id = akt_prac_id;
 
-            form_doks f = new form_doks("PRAC", u, cs, cs_dod, rek_par1, akt_user); f.Show(this);
+            form_doks f = new form_doks("PRAC", u, cs, cs_dod, rek_par1, akt_user); f.ShowDialog(this);
         }
 
         private void bt_det_Click(object sender, EventArgs e)

@@ -894,7 +894,7 @@ namespace TALTAREL
             // The cast to int loses high bits of an id above int.MaxValue.
             cu.id = (int)ret_pac.id;
             form_doks fd = new form_doks("PACJ", cu, cs, cs_dod, rek_par1, akt_user);
-            fd.Show(this);
+            fd.ShowDialog(this);
         }
     }
 }

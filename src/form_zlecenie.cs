@@ -464,7 +464,7 @@ namespace TALTAREL
             au.id = (int)akt_zlc.pacjent.id;
             au.zlecenie = akt_zlc.zlecenie;
             form_doks fd = new form_doks("PACJ", au, cs, cs_dod, rek_par1, akt_user);
-            fd.Show(this);
+            fd.ShowDialog(this);
         }
 
         private void bt_doks_z_Click(object sender, EventArgs e)
@@ -477,7 +477,7 @@ namespace TALTAREL
             au.id = (int)akt_zlc.pacjent.id;
             au.zlecenie = akt_zlc.zlecenie;
             form_doks fd = new form_doks("ZLEC", au, cs, cs_dod, rek_par1, akt_user);
-            fd.Show(this);
+            fd.ShowDialog(this);
         }
 
         private void lb_szab_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
