@@ -29,15 +29,16 @@ namespace TALTAREL.Tests
             return f;
         }
 
-        /// <summary>PACJENCI -> Dokumenty (form_doks otwarty przez form_pcj), potem akcja w nim.</summary>
+        /// <summary>PACJENCI -> Dokumenty (form_doks otwarty modalnie przez form_pcj), potem akcja w nim.</summary>
         static void dokumenty_pacjenta(okna ok, Form_KLINIKA f, Action<form_doks> akcja)
         {
             ok.gdy("form_pcj", p =>
             {
-                program.wywolaj(p, "bt_doks_Click", p, EventArgs.Empty);
-                form_doks d = Application.OpenForms.OfType<form_doks>().Last();
-                akcja(d);
-                d.Close();
+                using (okna dk = new okna())   // form_doks; okna otwierane w akcji obsługuje wew
+                {
+                    dk.gdy("form_doks", d => { akcja((form_doks)d); d.Close(); });
+                    program.wywolaj(p, "bt_doks_Click", p, EventArgs.Empty);
+                }
                 p.Close();
             });
             program.wywolaj(f, "bt_pacjent_Click", f, EventArgs.Empty);
