@@ -20,7 +20,7 @@ namespace TALTAREL
             process.StartInfo.FileName = filePath;
             process.StartInfo.UseShellExecute = true;  // To use the default system shell
             process.StartInfo.Verb = "print";  // Specifies the print verb
-            // Bez czasownika "print" (Mono, Linux) plik idzie do drukarki domyslnej przez CUPS lp.
+            // Bez czasownika "print" (Mono, Linux) plik idzie do drukarki domyślnej przez CUPS lp.
             if (Array.IndexOf(process.StartInfo.Verbs, "print") < 0) process.StartInfo = new ProcessStartInfo("lp", "\"" + filePath + "\"") { UseShellExecute = false };
             // Returns as soon as the handler process is started; printing happens in that process,
             // and no error from it reaches this method.
