@@ -2038,7 +2038,8 @@ namespace TALTAREL
         private void rb_ja_CheckedChanged(object sender, EventArgs e)
         {
             // Both radio buttons first reset the working user to the logged-in one. Selecting in
-            // the combo then triggers the redraw.
+            // the combo then triggers the redraw; "Wszyscy" sets the all-staff user itself, since
+            // the combo raises no event when it already stands on kod 0.
             this.rob_user.kod = akt_user.kod;
             this.rob_user.imie = akt_user.imie;
             this.rob_user.nazwisko = akt_user.nazwisko;
@@ -2061,6 +2062,10 @@ namespace TALTAREL
             this.rob_user.nazwisko = akt_user.nazwisko;
             if (rb_all.Checked)
             {
+                // wszyscy pracownicy (kod 0) także wtedy, gdy lista już stoi na 0 i SelectedIndexChanged nie przyjdzie
+                this.rob_user.kod = 0;
+                this.rob_user.imie = "wszyscy pracownicy";
+                this.rob_user.nazwisko = "";
                 try
                 {
                     cmb_prac.SelectedValue = 0;

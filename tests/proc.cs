@@ -170,5 +170,26 @@ namespace TALTAREL.Tests
             }
             return null;
         }
+
+        /// <summary>kolumna lekarza 1 w grafiku</summary>
+        static Panel slupek(Form_grafik g)
+        {
+            return program.pole<Panel>(g, "pn_grafik").Controls.OfType<Panel>().First(x => (x.Tag as string ?? "").StartsWith("000001"));
+        }
+
+        [Fact]
+        public void grafik_wszyscy_pracownicy_po_nowej_wizycie()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = start(ok))
+            {
+                Form_grafik g = grafik(f);
+                Assert.True(program.pole<RadioButton>(g, "rb_all").Checked);
+                ok.gdy("form_wizyta", w => w.Close());
+                program.wywolaj(g, "pn_slupek_MouseClick", slupek(g), new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Assert.EndsWith("wszyscy pracownicy", program.pole<Label>(g, "lab_day_akt").Text.Trim());
+                g.Close();
+            }
+        }
     }
 }
