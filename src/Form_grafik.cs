@@ -1263,7 +1263,7 @@ namespace TALTAREL
                     mn2.Click += dki2_Click;
                     cm.MenuItems.Add(mn2);
                 }
-                my_pn.ContextMenu = cm;
+                // bez my_pn.ContextMenu = cm: Mono pokazuje ContextMenu kontrolki drugi raz po puszczeniu prawego przycisku
                 cm.Show(my_pn, new Point(e.X, e.Y));
                 // The grid is rebuilt after the menu is shown. The menu items keep their own copy
                 // of the visit in Tag.
@@ -1339,7 +1339,7 @@ namespace TALTAREL
                     mn2.Click += dki2_Click;
                     cm.MenuItems.Add(mn2);
                 }
-                my_pn.ContextMenu = cm;
+                // bez my_pn.ContextMenu = cm: Mono pokazuje ContextMenu kontrolki drugi raz po puszczeniu prawego przycisku
                 cm.Show(my_pn, new Point(e.X, e.Y));
                 show_graf();
             }
@@ -1541,7 +1541,7 @@ namespace TALTAREL
                 cm3.Text = "Usuń wizytę z grafika";
                 cm3.Click += dk3_Click;
                 cm.MenuItems.Add(cm3);
-                my_pn.ContextMenu = cm;
+                // bez my_pn.ContextMenu = cm: Mono pokazuje ContextMenu kontrolki drugi raz po puszczeniu prawego przycisku
                 cm.Show(my_pn, new Point(e.X, e.Y));
 
 

@@ -191,5 +191,34 @@ namespace TALTAREL.Tests
                 g.Close();
             }
         }
+
+        [Fact]
+        public void grafik_prawy_klik_pokazuje_jedno_menu()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = start(ok))
+            {
+                Form_grafik g = grafik(f);
+                Point pt = wizyta(g, "Polskęzbaw").PointToScreen(new Point(5, 5));
+                var menu = new System.Collections.Generic.HashSet<string>();
+                // prawdziwy klik (xdotool); każde okno menu (pod Mono "Menu PopUp") zapisane i zamknięte Esc
+                Timer t = new Timer { Interval = 300 };
+                t.Tick += (s, e) => { string id = xdo("search --onlyvisible --name \"Menu PopUp\""); if (id.Length > 0) { menu.Add(id); xdo("key Escape"); } };
+                t.Start();
+                xdo("mousemove " + pt.X + " " + pt.Y + " click 3");
+                program.czekaj(() => false, 3000);
+                t.Dispose();
+                Assert.Single(menu);
+                g.Close();
+            }
+        }
+
+        static string xdo(string arg)
+        {
+            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", arg) { UseShellExecute = false, RedirectStandardOutput = true });
+            string s = p.StandardOutput.ReadToEnd().Trim();
+            p.WaitForExit();
+            return s;
+        }
     }
 }
