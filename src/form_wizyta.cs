@@ -324,6 +324,7 @@ namespace TALTAREL
             {
                 // Results hide the patient details panel so the grid fills the split area.
                 this.spc_main.Panel2Collapsed = true;
+                this.spc_main.Panel1Collapsed = false;   // Mono: zwinięcie Panel2 nie pokazuje Panel1
             
                 this.grid1.Dock = DockStyle.Fill;
                 this.grid1.SelectionMode = (rek_par1["fullrow"].ToString() == "TAK") ?
@@ -408,6 +409,7 @@ namespace TALTAREL
             {
                 grid1.DataSource = null;
                 this.spc_main.Panel1Collapsed = true;
+                this.spc_main.Panel2Collapsed = false;   // Mono: zwinięcie Panel1 nie pokazuje Panel2
             }
         }
 
@@ -492,6 +494,7 @@ namespace TALTAREL
         private void lb_conf_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             spc_main.Panel1Collapsed = true;
+            spc_main.Panel2Collapsed = false;   // Mono: zwinięcie Panel1 nie pokazuje Panel2
             lb_conf.Visible = false;
         }
 

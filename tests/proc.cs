@@ -220,5 +220,38 @@ namespace TALTAREL.Tests
             p.WaitForExit();
             return s;
         }
+
+        [Fact]
+        public void nowa_wizyta_znajdz_pokazuje_liste_i_cel_wizyty()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = start(ok))
+            {
+                Form_grafik g = grafik(f);
+                bool lista = false, cel = false;
+                int wierszy = 0;
+                ok.odpowiedz = DialogResult.No;
+                ok.gdy("form_wizyta", w =>
+                {
+                    program.pole<TextBox>(w, "tb_nazwisko").Text = "r";   // Szachrajka, Zero
+                    program.wywolaj(w, "lb_seek_LinkClicked", w, null);
+                    DataGridView grid = program.pole<DataGridView>(w, "grid1");
+                    lista = grid.Visible;
+                    wierszy = grid.Rows.Count;
+                    grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(x => x.Cells["nazwisko"].Value.ToString() == "Zero").Cells["nazwisko"];
+                    program.wywolaj(w, "lb_conf_LinkClicked", w, null);
+                    RichTextBox opis = program.pole<RichTextBox>(w, "rt_opis");
+                    cel = opis.Visible;
+                    opis.Text = "cel z listy";
+                    w.BeginInvoke((Action)(() => program.wywolaj(w, "bt_save_Click", w, EventArgs.Empty)));
+                });
+                program.wywolaj(g, "pn_slupek_MouseClick", slupek(g), new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Assert.True(lista);
+                Assert.Equal(2, wierszy);
+                Assert.True(cel);
+                Assert.Equal("Zero", program.sql1(baza, "SELECT p.nazwisko FROM CV_GRAFIK g JOIN CV_PACJENT p ON p.kod=g.pacjent WHERE g.opis='cel z listy'"));
+                g.Close();
+            }
+        }
     }
 }
