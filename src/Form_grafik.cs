@@ -1263,7 +1263,7 @@ namespace TALTAREL
                     mn2.Click += dki2_Click;
                     cm.MenuItems.Add(mn2);
                 }
-                my_pn.ContextMenu = cm;
+                // bez my_pn.ContextMenu = cm: Mono pokazuje ContextMenu kontrolki drugi raz po puszczeniu prawego przycisku
                 cm.Show(my_pn, new Point(e.X, e.Y));
                 // The grid is rebuilt after the menu is shown. The menu items keep their own copy
                 // of the visit in Tag.
@@ -1339,7 +1339,7 @@ namespace TALTAREL
                     mn2.Click += dki2_Click;
                     cm.MenuItems.Add(mn2);
                 }
-                my_pn.ContextMenu = cm;
+                // bez my_pn.ContextMenu = cm: Mono pokazuje ContextMenu kontrolki drugi raz po puszczeniu prawego przycisku
                 cm.Show(my_pn, new Point(e.X, e.Y));
                 show_graf();
             }
@@ -1541,7 +1541,7 @@ namespace TALTAREL
                 cm3.Text = "Usuń wizytę z grafika";
                 cm3.Click += dk3_Click;
                 cm.MenuItems.Add(cm3);
-                my_pn.ContextMenu = cm;
+                // bez my_pn.ContextMenu = cm: Mono pokazuje ContextMenu kontrolki drugi raz po puszczeniu prawego przycisku
                 cm.Show(my_pn, new Point(e.X, e.Y));
 
 
@@ -2038,7 +2038,8 @@ namespace TALTAREL
         private void rb_ja_CheckedChanged(object sender, EventArgs e)
         {
             // Both radio buttons first reset the working user to the logged-in one. Selecting in
-            // the combo then triggers the redraw.
+            // the combo then triggers the redraw; "Wszyscy" sets the all-staff user itself, since
+            // the combo raises no event when it already stands on kod 0.
             this.rob_user.kod = akt_user.kod;
             this.rob_user.imie = akt_user.imie;
             this.rob_user.nazwisko = akt_user.nazwisko;
@@ -2061,6 +2062,10 @@ namespace TALTAREL
             this.rob_user.nazwisko = akt_user.nazwisko;
             if (rb_all.Checked)
             {
+                // wszyscy pracownicy (kod 0) także wtedy, gdy lista już stoi na 0 i SelectedIndexChanged nie przyjdzie
+                this.rob_user.kod = 0;
+                this.rob_user.imie = "wszyscy pracownicy";
+                this.rob_user.nazwisko = "";
                 try
                 {
                     cmb_prac.SelectedValue = 0;

@@ -170,5 +170,88 @@ namespace TALTAREL.Tests
             }
             return null;
         }
+
+        /// <summary>kolumna lekarza 1 w grafiku</summary>
+        static Panel slupek(Form_grafik g)
+        {
+            return program.pole<Panel>(g, "pn_grafik").Controls.OfType<Panel>().First(x => (x.Tag as string ?? "").StartsWith("000001"));
+        }
+
+        [Fact]
+        public void grafik_wszyscy_pracownicy_po_nowej_wizycie()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = start(ok))
+            {
+                Form_grafik g = grafik(f);
+                Assert.True(program.pole<RadioButton>(g, "rb_all").Checked);
+                ok.gdy("form_wizyta", w => w.Close());
+                program.wywolaj(g, "pn_slupek_MouseClick", slupek(g), new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Assert.EndsWith("wszyscy pracownicy", program.pole<Label>(g, "lab_day_akt").Text.Trim());
+                g.Close();
+            }
+        }
+
+        [Fact]
+        public void grafik_prawy_klik_pokazuje_jedno_menu()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = start(ok))
+            {
+                Form_grafik g = grafik(f);
+                Point pt = wizyta(g, "Polskęzbaw").PointToScreen(new Point(5, 5));
+                var menu = new System.Collections.Generic.HashSet<string>();
+                // prawdziwy klik (xdotool); każde okno menu (pod Mono "Menu PopUp") zapisane i zamknięte Esc
+                Timer t = new Timer { Interval = 300 };
+                t.Tick += (s, e) => { string id = xdo("search --onlyvisible --name \"Menu PopUp\""); if (id.Length > 0) { menu.Add(id); xdo("key Escape"); } };
+                t.Start();
+                xdo("mousemove " + pt.X + " " + pt.Y + " click 3");
+                program.czekaj(() => false, 3000);
+                t.Dispose();
+                Assert.Single(menu);
+                g.Close();
+            }
+        }
+
+        static string xdo(string arg)
+        {
+            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", arg) { UseShellExecute = false, RedirectStandardOutput = true });
+            string s = p.StandardOutput.ReadToEnd().Trim();
+            p.WaitForExit();
+            return s;
+        }
+
+        [Fact]
+        public void nowa_wizyta_znajdz_pokazuje_liste_i_cel_wizyty()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = start(ok))
+            {
+                Form_grafik g = grafik(f);
+                bool lista = false, cel = false;
+                int wierszy = 0;
+                ok.odpowiedz = DialogResult.No;
+                ok.gdy("form_wizyta", w =>
+                {
+                    program.pole<TextBox>(w, "tb_nazwisko").Text = "r";   // Szachrajka, Zero
+                    program.wywolaj(w, "lb_seek_LinkClicked", w, null);
+                    DataGridView grid = program.pole<DataGridView>(w, "grid1");
+                    lista = grid.Visible;
+                    wierszy = grid.Rows.Count;
+                    grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(x => x.Cells["nazwisko"].Value.ToString() == "Zero").Cells["nazwisko"];
+                    program.wywolaj(w, "lb_conf_LinkClicked", w, null);
+                    RichTextBox opis = program.pole<RichTextBox>(w, "rt_opis");
+                    cel = opis.Visible;
+                    opis.Text = "cel z listy";
+                    w.BeginInvoke((Action)(() => program.wywolaj(w, "bt_save_Click", w, EventArgs.Empty)));
+                });
+                program.wywolaj(g, "pn_slupek_MouseClick", slupek(g), new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Assert.True(lista);
+                Assert.Equal(2, wierszy);
+                Assert.True(cel);
+                Assert.Equal("Zero", program.sql1(baza, "SELECT p.nazwisko FROM CV_GRAFIK g JOIN CV_PACJENT p ON p.kod=g.pacjent WHERE g.opis='cel z listy'"));
+                g.Close();
+            }
+        }
     }
 }
