@@ -7,15 +7,21 @@ namespace TALTAREL.Tests
 {
     public class uslugi
     {
+        /// <summary>Logowanie 0000 i katalog usług z przycisku okna głównego.</summary>
+        static Form katalog(Form_KLINIKA f)
+        {
+            Assert.Equal("USER", program.zaloguj(f, "0000", "0000"));
+            program.wywolaj(f, "bt_usl_Click", f, EventArgs.Empty);
+            return Application.OpenForms.Cast<Form>().First(x => x is form_usl);
+        }
+
         [Fact]
         public void nowa_kategoria_i_nowa_usluga_zapisane_z_katalogu_uslug()
         {
             using (okna ok = new okna())
             using (Form_KLINIKA f = program.start("t_usl", true))
             {
-                Assert.Equal("USER", program.zaloguj(f, "0000", "0000"));
-                program.wywolaj(f, "bt_usl_Click", f, EventArgs.Empty);
-                Form usl = Application.OpenForms.Cast<Form>().First(x => x is form_usl);
+                Form usl = katalog(f);
                 ok.gdy("form_kat", k =>
                 {
                     program.wywolaj(k, "lb_new_LinkClicked", k, null);
@@ -45,9 +51,7 @@ namespace TALTAREL.Tests
             using (okna ok = new okna())
             using (Form_KLINIKA f = program.start("t_usl", true))
             {
-                Assert.Equal("USER", program.zaloguj(f, "0000", "0000"));
-                program.wywolaj(f, "bt_usl_Click", f, EventArgs.Empty);
-                Form usl = Application.OpenForms.Cast<Form>().First(x => x is form_usl);
+                Form usl = katalog(f);
                 DataGridView g = program.pole<DataGridView>(usl, "grid1");
                 foreach (string kod in new[] { "U01", "U02" })
                 {
@@ -67,9 +71,7 @@ namespace TALTAREL.Tests
             using (okna ok = new okna())
             using (Form_KLINIKA f = program.start("t_usl", true))
             {
-                Assert.Equal("USER", program.zaloguj(f, "0000", "0000"));
-                program.wywolaj(f, "bt_usl_Click", f, EventArgs.Empty);
-                Form usl = Application.OpenForms.Cast<Form>().First(x => x is form_usl);
+                Form usl = katalog(f);
                 program.wywolaj(usl, "lb_new_LinkClicked", usl, null);
                 program.pole<ComboBox>(usl, "cb_vat").SelectedValue = -1;
                 program.pole<TextBox>(usl, "tb_netto").Text = "2500.00";

@@ -7,6 +7,19 @@ namespace TALTAREL.Tests
 {
     public class zlecenie
     {
+        /// <summary>Dane demo, nowe zlecenie lekarza 1, logowanie 0000 i druga zakładka okna głównego
+        /// (listy okna głównego zostają po pokazaniu okna: wizyty dnia i zlecenia lekarza).</summary>
+        static void lista_lekarza(Form_KLINIKA f, string baza)
+        {
+            program.wywolaj(f, "lb_demo_Click", f, EventArgs.Empty);
+            program.sql(baza, "INSERT INTO CV_ZLECENIA (guid, pacjent, pracownik, status, data_start, time_rej, prac_rej) VALUES ('z-1', 1, 1, 'NEW', NOW(), NOW(), 1)");
+            Assert.Equal("USER", program.zaloguj(f, "0000", "0000"));
+            program.wywolaj(f, "lb_ref_LinkClicked", f, null);
+            f.Show();
+            program.pole<TabControl>(f, "tbc_main").SelectedIndex = 1;
+            program.czekaj(() => false, 500);
+        }
+
         [Fact]
         public void zlecenie_z_listy_lekarza_notatka_z_szablonu_usluga_i_zakonczenie()
         {
@@ -15,14 +28,7 @@ namespace TALTAREL.Tests
             using (Form_KLINIKA f = program.start(baza, true))
             using (okna wew = new okna())   // okna otwierane w akcji ok
             {
-                program.wywolaj(f, "lb_demo_Click", f, EventArgs.Empty);
-                program.sql(baza, "INSERT INTO CV_ZLECENIA (guid, pacjent, pracownik, status, data_start, time_rej, prac_rej) VALUES ('z-1', 1, 1, 'NEW', NOW(), NOW(), 1)");
-                Assert.Equal("USER", program.zaloguj(f, "0000", "0000"));
-                // listy okna głównego zostają po pokazaniu okna (wizyty dnia i zlecenia lekarza)
-                program.wywolaj(f, "lb_ref_LinkClicked", f, null);
-                f.Show();
-                program.pole<TabControl>(f, "tbc_main").SelectedIndex = 1;
-                program.czekaj(() => false, 500);
+                lista_lekarza(f, baza);
                 Assert.Equal(Convert.ToInt32(program.sql1(baza, "SELECT COUNT(*) FROM CV_GRAFIK WHERE DATE(data_start)=CURDATE()")), program.pole<DataGridView>(f, "grid_rec").Rows.Count);
                 DataGridView lista = program.pole<DataGridView>(f, "grid_main");
                 Assert.Equal(1, lista.Rows.Count);
@@ -68,13 +74,7 @@ namespace TALTAREL.Tests
             using (okna wew = new okna())   // okna otwierane w akcji ok
             using (okna wew2 = new okna())  // komunikat z okna usług (akcja wew)
             {
-                program.wywolaj(f, "lb_demo_Click", f, EventArgs.Empty);
-                program.sql(baza, "INSERT INTO CV_ZLECENIA (guid, pacjent, pracownik, status, data_start, time_rej, prac_rej) VALUES ('z-1', 1, 1, 'NEW', NOW(), NOW(), 1)");
-                Assert.Equal("USER", program.zaloguj(f, "0000", "0000"));
-                program.wywolaj(f, "lb_ref_LinkClicked", f, null);
-                f.Show();
-                program.pole<TabControl>(f, "tbc_main").SelectedIndex = 1;
-                program.czekaj(() => false, 500);
+                lista_lekarza(f, baza);
                 ok.gdy("form_zlecenie", z =>
                 {
                     wew.gdy("f_dod_poz", d =>
