@@ -1518,6 +1518,8 @@ namespace TALTAREL
             {
                 tbc_main.TabPages["tab_LEK"].Enabled = false;
             }
+            else
+                tbc_main.TabPages["tab_LEK"].Enabled = true;
 
             if (tryb_check)
             {

@@ -219,6 +219,7 @@ namespace TALTAREL
             this.cb_vat.Name = "cb_vat";
             this.cb_vat.Size = new System.Drawing.Size(70, 21);
             this.cb_vat.TabIndex = 30;
+            this.cb_vat.SelectedIndexChanged += new System.EventHandler(this.tb_netto_TextChanged);
             // 
             // label4
             // 

@@ -258,8 +258,7 @@ namespace TALTAREL
             // 0.00 instead of raising an error.
             try { netto = Convert.ToDecimal(tb_netto.Text); } catch { };
             decimal vat = 23;
-            // Read on every netto keystroke only; changing cb_vat alone does not recompute gross,
-            // because no handler is wired to it.
+            // Read on every change of netto and of cb_vat, both wired to this handler.
             try { vat = Convert.ToDecimal(cb_vat.SelectedValue); } catch { };
             decimal brutto = 0;
             // Gross is net × (100 + rate) / 100, rounded to two places: 100.00 at 23 gives 123.00,

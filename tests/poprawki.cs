@@ -103,6 +103,24 @@ namespace TALTAREL.Tests
         }
 
         [Fact]
+        public void zakladka_zlecen_lekarza_czynna_po_wylogowaniu_recepcji()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = start(ok, false))
+            {
+                TabPage lek = program.pole<TabPage>(f, "tab_LEK");
+                foreach (string lekarz in new[] { "N", "T" })
+                {
+                    program.sql(B, "UPDATE CV_PRA SET lekarz='" + lekarz + "' WHERE login='0000'");
+                    program.wywolaj(f, "fill_prac");   // jak po zmianie w "Użytkownicy / Kody dostępu"
+                    program.wywolaj(f, "bt_log_Click", f, EventArgs.Empty);
+                    Assert.Equal("USER", program.zaloguj(f, "0000", "0000"));
+                    Assert.Equal(lekarz == "T", lek.Enabled);
+                }
+            }
+        }
+
+        [Fact]
         public void pierwsze_logowanie_zapisuje_powtorzone_haslo()
         {
             using (okna ok = new okna())

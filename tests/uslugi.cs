@@ -66,16 +66,23 @@ namespace TALTAREL.Tests
         }
 
         [Fact]
-        public void usluga_zwolniona_z_vat_ma_brutto_rowne_netto()
+        public void brutto_liczone_ze_stawki_wybranej_i_ze_stawki_wiersza_listy()
         {
             using (okna ok = new okna())
             using (Form_KLINIKA f = program.start("t_usl", true))
             {
+                program.sql("t_usl", "INSERT INTO CV_USLUGI (kod, opis, cena, vat) VALUES ('V23', 'a', 100, 23), ('V08', 'b', 100, 8)");
                 Form usl = katalog(f);
+                DataGridView g = program.pole<DataGridView>(usl, "grid1");
+                TextBox brutto = program.pole<TextBox>(usl, "tb_brutto");
+                foreach (string kod in new[] { "V23", "V08" })
+                    g.CurrentCell = g.Rows.Cast<DataGridViewRow>().First(r => r.Cells["kod"].Value.ToString() == kod).Cells["kod"];
+                Assert.Equal("108.00", brutto.Text);
+
                 program.wywolaj(usl, "lb_new_LinkClicked", usl, null);
-                program.pole<ComboBox>(usl, "cb_vat").SelectedValue = -1;
                 program.pole<TextBox>(usl, "tb_netto").Text = "2500.00";
-                Assert.Equal("2500.00", program.pole<TextBox>(usl, "tb_brutto").Text);
+                program.pole<ComboBox>(usl, "cb_vat").SelectedValue = -1;
+                Assert.Equal("2500.00", brutto.Text);
                 usl.Close();
             }
         }
