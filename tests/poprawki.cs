@@ -16,22 +16,6 @@ namespace TALTAREL.Tests
             program.wywolaj(l, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(l.Links[0]));
         }
 
-        static T okno<T>() where T : Form
-        {
-            return Application.OpenForms.OfType<T>().First();
-        }
-
-        static Control szukaj(Control c, Func<Control, bool> warunek)
-        {
-            if (warunek(c)) return c;
-            foreach (Control x in c.Controls)
-            {
-                Control z = szukaj(x, warunek);
-                if (z != null) return z;
-            }
-            return null;
-        }
-
         /// <summary>Zapis wizyty poza obsługą okien; na pytanie o wydruk zgód "No" (w Mono przyciski
         /// MessageBox nie mają DialogResult, więc okna.odpowiedz go nie wybierze).</summary>
         static void zapisz(okna ok, Form w)
@@ -145,9 +129,8 @@ namespace TALTAREL.Tests
             using (Form_KLINIKA f = start(ok, true))
             {
                 program.sql(B, "UPDATE CV_PACJENT SET zgoda_Z1='T', zgoda_Z2='N' WHERE kod=1");
-                program.wywolaj(f, "bt_grafik_Click", f, EventArgs.Empty);
-                Form_grafik fg = okno<Form_grafik>();
-                Control p = szukaj(fg, c => c.Tag is CV_wizyta && ((CV_wizyta)c.Tag).graf_id == 1);
+                Form_grafik fg = program.grafik(f);
+                Control p = program.szukaj(fg, c => c.Tag is CV_wizyta && ((CV_wizyta)c.Tag).graf_id == 1);
                 ok.gdy("form_wizyta", w => zapisz(ok, w));
                 program.wywolaj(fg, "dk1_Click", new MenuItem { Tag = p.Tag }, EventArgs.Empty);
                 Assert.Equal("T", program.sql1(B, "SELECT zgoda_Z1 FROM CV_PACJENT WHERE kod=1"));
@@ -163,9 +146,8 @@ namespace TALTAREL.Tests
             {
                 program.sql(B, "INSERT INTO CV_PRA_DAYS (kod, rodzaj, data_od, data_do, godz_od, godz_do) " +
                     "VALUES (1, 'G', CURDATE(), CURDATE(), '08:00', '16:00')");
-                program.wywolaj(f, "bt_grafik_Click", f, EventArgs.Empty);
-                Form_grafik fg = okno<Form_grafik>();
-                Control p = szukaj(fg, c => c is Panel && c.Tag is string && c.Parent != null && c.Parent.Tag is string);
+                Form_grafik fg = program.grafik(f);
+                Control p = program.szukaj(fg, c => c is Panel && c.Tag is string && c.Parent != null && c.Parent.Tag is string);
                 ok.gdy("form_wizyta", w =>
                 {
                     program.pole<TextBox>(w, "tb_nazwisko").Text = "Nowak";
@@ -251,9 +233,8 @@ namespace TALTAREL.Tests
             using (Form_KLINIKA f = start(ok, true))
             {
                 program.sql(B, "UPDATE CV_PACJENT SET zgoda_A='T', imie2='Jan', leki='aspiryna', info='notatka' WHERE kod=2");
-                program.wywolaj(f, "bt_grafik_Click", f, EventArgs.Empty);
-                Form_grafik fg = okno<Form_grafik>();
-                Control p = szukaj(fg, c => c is Panel && c.Tag is string && c.Parent != null && !(c.Parent.Tag is string));
+                Form_grafik fg = program.grafik(f);
+                Control p = program.szukaj(fg, c => c is Panel && c.Tag is string && c.Parent != null && !(c.Parent.Tag is string));
                 string kod = "";
                 ok.gdy("form_wizyta", w =>
                 {

@@ -25,22 +25,10 @@ namespace TALTAREL.Tests
             return f;
         }
 
-        static Form_grafik grafik(Form_KLINIKA f)
-        {
-            program.wywolaj(f, "bt_grafik_Click", f, EventArgs.Empty);
-            return Application.OpenForms.OfType<Form_grafik>().Last();
-        }
-
         /// <summary>panel wizyty pacjenta w grafiku</summary>
         static Panel wizyta(Control c, string nazwisko)
         {
-            foreach (Control x in c.Controls)
-            {
-                if (x is Panel && x.Tag is CV_wizyta && ((CV_wizyta)x.Tag).pacjent.nazwisko == nazwisko) return (Panel)x;
-                Panel p = wizyta(x, nazwisko);
-                if (p != null) return p;
-            }
-            return null;
+            return (Panel)program.szukaj(c, x => x is Panel && x.Tag is CV_wizyta && ((CV_wizyta)x.Tag).pacjent.nazwisko == nazwisko);
         }
 
         [Fact]
@@ -50,7 +38,7 @@ namespace TALTAREL.Tests
             using (Form_KLINIKA f = start(ok))
             {
                 program.sql(baza, "UPDATE CV_PACJENT SET zgoda_Z1='T', zgoda_Z2='N' WHERE nazwisko='Szachrajka'");
-                Form_grafik g = grafik(f);
+                Form_grafik g = program.grafik(f);
                 Panel p = wizyta(g, "Szachrajka");
                 Assert.NotNull(p);
                 Assert.Equal(Color.FromArgb(255, 255, 0).ToArgb(), p.BackColor.ToArgb());
@@ -65,7 +53,7 @@ namespace TALTAREL.Tests
             using (okna ok = new okna())
             using (Form_KLINIKA f = start(ok))
             {
-                Form_grafik g = grafik(f);
+                Form_grafik g = program.grafik(f);
                 Panel p = wizyta(g, "Szachrajka");
                 MouseEventArgs lewy = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
                 ok.odpowiedz = DialogResult.Yes;
@@ -92,7 +80,7 @@ namespace TALTAREL.Tests
             using (okna ok = new okna())
             using (Form_KLINIKA f = start(ok))
             {
-                Form_grafik g = grafik(f);
+                Form_grafik g = program.grafik(f);
                 MenuItem mi = new MenuItem();
                 mi.Tag = wizyta(g, "Polskęzbaw").Tag;
                 Color st1 = Color.Empty, pesel = Color.Empty;
@@ -146,29 +134,18 @@ namespace TALTAREL.Tests
             using (okna ok = new okna())
             using (Form_KLINIKA f = start(ok))
             {
-                Form_grafik g = grafik(f);
+                Form_grafik g = program.grafik(f);
                 MenuItem mi = new MenuItem();
                 mi.Tag = wizyta(g, "Kłamczuszek").Tag;
                 ok.odpowiedz = DialogResult.Yes;
                 // okno PrintDialog (pod Mono: DialogForm) - przycisk OK
-                ok.gdy("DialogForm", d => szukaj(d, "OK").PerformClick());
+                ok.gdy("DialogForm", d => ((Button)program.szukaj(d, x => x is Button && x.Text == "OK")).PerformClick());
                 program.wywolaj(g, "dk5_Click", mi, EventArgs.Empty);
                 Assert.Contains(ok.komunikaty, k => k.StartsWith("Wydrukować kartę zgód"));
                 Assert.NotEqual(DBNull.Value, program.sql1(baza, "SELECT time_rdr FROM CV_PACJENT WHERE nazwisko='Kłamczuszek'"));
                 g.Close();
             }
             Assert.True(program.czekaj(() => Directory.Exists(pdf) && Directory.GetFiles(pdf).Length > bylo, 30000));
-        }
-
-        static Button szukaj(Control c, string tekst)
-        {
-            foreach (Control x in c.Controls)
-            {
-                if (x is Button && x.Text == tekst) return (Button)x;
-                Button b = szukaj(x, tekst);
-                if (b != null) return b;
-            }
-            return null;
         }
 
         /// <summary>kolumna lekarza 1 w grafiku</summary>
@@ -183,7 +160,7 @@ namespace TALTAREL.Tests
             using (okna ok = new okna())
             using (Form_KLINIKA f = start(ok))
             {
-                Form_grafik g = grafik(f);
+                Form_grafik g = program.grafik(f);
                 Assert.True(program.pole<RadioButton>(g, "rb_all").Checked);
                 ok.gdy("form_wizyta", w => w.Close());
                 program.wywolaj(g, "pn_slupek_MouseClick", slupek(g), new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
@@ -198,7 +175,7 @@ namespace TALTAREL.Tests
             using (okna ok = new okna())
             using (Form_KLINIKA f = start(ok))
             {
-                Form_grafik g = grafik(f);
+                Form_grafik g = program.grafik(f);
                 Point pt = wizyta(g, "Polskęzbaw").PointToScreen(new Point(5, 5));
                 var menu = new System.Collections.Generic.HashSet<string>();
                 // prawdziwy klik (xdotool); każde okno menu (pod Mono "Menu PopUp") zapisane i zamknięte Esc
@@ -227,7 +204,7 @@ namespace TALTAREL.Tests
             using (okna ok = new okna())
             using (Form_KLINIKA f = start(ok))
             {
-                Form_grafik g = grafik(f);
+                Form_grafik g = program.grafik(f);
                 bool lista = false, cel = false;
                 int wierszy = 0;
                 ok.odpowiedz = DialogResult.No;

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
@@ -98,6 +99,25 @@ namespace TALTAREL.Tests
                 }
             }
             throw new MissingMethodException(o.GetType().Name, metoda);
+        }
+
+        /// <summary>Pierwsza kontrolka (c lub w głąb jej kontrolek) spełniająca warunek.</summary>
+        public static Control szukaj(Control c, Func<Control, bool> warunek)
+        {
+            if (warunek(c)) return c;
+            foreach (Control x in c.Controls)
+            {
+                Control z = szukaj(x, warunek);
+                if (z != null) return z;
+            }
+            return null;
+        }
+
+        /// <summary>Grafik z przycisku okna głównego.</summary>
+        public static Form_grafik grafik(Form_KLINIKA f)
+        {
+            wywolaj(f, "bt_grafik_Click", f, EventArgs.Empty);
+            return Application.OpenForms.OfType<Form_grafik>().Last();
         }
 
         /// <summary>Czeka (obsługując komunikaty okien), aż warunek będzie spełniony.</summary>
