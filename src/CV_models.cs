@@ -222,10 +222,9 @@ namespace TALTAREL
             ICryptoTransform objtransform = objrij.CreateEncryptor(key, IV);
             MemoryStream objmemorystream = new MemoryStream();
             CryptoStream objcryptostream = new CryptoStream(objmemorystream, objtransform, CryptoStreamMode.Write);
-            // Text is turned into ASCII bytes, so any character outside ASCII is stored as '?' and
-            // does not come back after a round trip; Decrypt reads the bytes back with the same
-            // encoding.
-            byte[] encrypted = Encoding.ASCII.GetBytes(sEncrypted);
+            // Text is turned into UTF-8 bytes, so characters outside ASCII come back after a round
+            // trip; Decrypt reads the bytes back with the same encoding.
+            byte[] encrypted = Encoding.UTF8.GetBytes(sEncrypted);
             objcryptostream.Write(encrypted, 0, encrypted.Length);
             // FlushFinalBlock writes the last padded block. Without it the output is cut short and
             // Decrypt fails with a padding error.
@@ -265,7 +264,7 @@ namespace TALTAREL
             while ((read = objcryptostream.Read(fromEncrypt, total, fromEncrypt.Length - total)) > 0)
                 total += read;
 
-            return Encoding.ASCII.GetString(fromEncrypt, 0, total);
+            return Encoding.UTF8.GetString(fromEncrypt, 0, total);
         }
         public static void GenerateKeyIV(out string key, out string IV)
         {
