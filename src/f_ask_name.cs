@@ -54,7 +54,7 @@ namespace TALTAREL {
             // keeps the full curFileName.
             tb_nazwa.Text = si;
 
-            opsp.fileName = si;
+            opsp.fileName = file_name;
             opsp.fileExt = file_ext;
             opsp.nazwa = si;
             opsp.opis = "";
