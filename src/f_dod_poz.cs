@@ -144,7 +144,7 @@ namespace TALTAREL {
 
             // Quotes and backslashes are replaced so the text cannot break the quoted LIKE
             // patterns of the DataTable filter.
-            String p1 = tb_seek.Text.Replace("'", "`").Replace("\\", "/");
+            String p1 = cv_proc.like_esc(tb_seek.Text.Replace("'", "`").Replace("\\", "/"));
             String sqr = "kod LIKE '%" + p1 + "%' ";
 
             sqr += "OR opis LIKE '%" + p1 + "%' ";
