@@ -80,30 +80,34 @@ namespace TALTAREL
                 string sel = "SELECT file_ext, picture, nazwa, prac_rej FROM CV_IMG2 WHERE cv_img_id=" + tx_id.ToString();
                 MySqlCommand c1 = new MySqlCommand(sel, sc2);
                 MySqlDataReader dr = c1.ExecuteReader();
-                if (dr.Read())
+                try
                 {
-                    Content = (Byte[])dr["picture"];
-                    file_ext = (string)dr["file_ext"];
-                    nazwa = dr["nazwa"].ToString().PadRight(60);
-                    tmp_zls = nazwa.Substring(7, 6);
-
-                    dept = nazwa.Substring(40, 3);
-                    if (dept != "MGZ" && dept != "SRV")
-                        dept = "XXX";
-
-                    int praca = 0;
-                    try { praca = System.Convert.ToInt32(dr["prac_rej"]); }
-                    catch { }
-
-                    string fn = dir + "\\tmp_" + tx_id.ToString() + "_" + dept + "_" + tmp_zls + "." + file_ext;
-
-                    tmp_rec = fn;
-
-                    using (System.IO.Stream sm = System.IO.File.Create(fn))
+                    if (dr.Read())
                     {
-                        sm.Write(Content, 0, Content.Length);
-                    };
+                        Content = (Byte[])dr["picture"];
+                        file_ext = (string)dr["file_ext"];
+                        nazwa = dr["nazwa"].ToString().PadRight(60);
+                        tmp_zls = nazwa.Substring(7, 6);
+
+                        dept = nazwa.Substring(40, 3);
+                        if (dept != "MGZ" && dept != "SRV")
+                            dept = "XXX";
+
+                        int praca = 0;
+                        try { praca = System.Convert.ToInt32(dr["prac_rej"]); }
+                        catch { }
+
+                        string fn = dir + "\\tmp_" + tx_id.ToString() + "_" + dept + "_" + tmp_zls + "." + file_ext;
+
+                        tmp_rec = fn;
+
+                        using (System.IO.Stream sm = System.IO.File.Create(fn))
+                        {
+                            sm.Write(Content, 0, Content.Length);
+                        };
+                    }
                 }
+                catch { }
                 dr.Close();
                 dr.Dispose();
             }
@@ -178,9 +182,10 @@ namespace TALTAREL
                     MySqlCommand c3 = new MySqlCommand(sel3, sc);
                     c3.Parameters.AddWithValue("@tresc", tx);
                     try { c3.ExecuteNonQuery(); }
-                    catch { }
+                    catch { sc.Close(); MessageBox.Show("Nie udało się zapisać odpowiedzi...", "Błąd"); return; }
                     if (ch_android.Checked) send_to_android(tmr, tmc, nad, tx, akt_user.kod, base_id, rec_id);
                 }
+                else { MessageBox.Show("Brak połączenia z bazą danych...", "Błąd"); return; }
                 sc.Close();
                 this.Close();
 
