@@ -298,6 +298,7 @@ namespace TALTAREL
                 // extension the user typed into the name is then removed.
                 string n_opis = op1.nazwa; if (n_opis == "NO") { n_opis = "brak opisu"; }
                 n_opis = Path.GetFileNameWithoutExtension(n_opis);
+                op1.nazwa = n_opis;
                 op1.typ = src;
                 op1.pacjent = akt_ktr.kod;
                 op1.user = new CV_user(); op1.user.id = akt_ktr.id;
@@ -460,7 +461,7 @@ namespace TALTAREL
                     // Cancelling is a soft delete. The row is kept and only marked with who
                     // cancelled it and when, as local time text.
                     cmd.Parameters.AddWithValue("@prac_del", akt_user.kod.ToString());
-                    cmd.Parameters.AddWithValue("@time_del", DateTime.Now.ToString());
+                    cmd.Parameters.AddWithValue("@time_del", DateTime.Now);
                     cmd.ExecuteNonQuery();
                 }
                 // The list is reloaded even when the connection failed, so what is shown matches
