@@ -173,12 +173,14 @@ namespace TALTAREL
                     sc.Open();
                 } catch { }
             }
-            // Database errors are swallowed here, so the list is reloaded even when nothing was
+            // Database errors are shown to the user here; the list is reloaded even when nothing was
             // saved.
             if (sc.State == ConnectionState.Open) {
                 try {
                     ezc.ExecuteNonQuery();
-                } catch { }
+                } catch (Exception ex) {
+                    MessageBox.Show("Nie udało się zapisać kategorii: " + ex.Message, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
             if (zmj) {
                 sc.Close();
