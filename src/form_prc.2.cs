@@ -69,11 +69,14 @@ namespace TALTAREL
                 k_graf.Text = "";
                 k_ilm.Text = "";
                 tb_spec.Text = "";
+                tb_upr.Text = "";
+                rt_info.Text = "";
                 tb_pesel.Text = "";
                 tb_nip.Text = "";
                 tb_us.Text = "";
                 tb_nfz.Text = "";
                 ch_admin.Checked = false;
+                ch_nad.Checked = false;
                 ch_rec.Checked = false;
                 ch_lek.Checked = false;
                 ch_pie.Checked = false;
@@ -217,8 +220,8 @@ namespace TALTAREL
                         commx.Parameters.AddWithValue("@haslo", haslo);
                         commx.Parameters.AddWithValue("@admin", admin);
                         commx.Parameters.AddWithValue("@status", status);
-                        commx.Parameters.AddWithValue("@time_rej", da.ToString());
-                        commx.Parameters.AddWithValue("@time_upd", da.ToString());
+                        commx.Parameters.AddWithValue("@time_rej", da);
+                        commx.Parameters.AddWithValue("@time_upd", da);
                         commx.Parameters.AddWithValue("@uwagi", uw);
                         commx.Parameters.AddWithValue("@nadzor", nadzor);
                         commx.Parameters.AddWithValue("@recepcja", recepcja);
@@ -226,7 +229,7 @@ namespace TALTAREL
                         commx.Parameters.AddWithValue("@ksiegowy", ksiegowy);
                         commx.Parameters.AddWithValue("@lekarz", lekarz);
                         commx.Parameters.AddWithValue("@pielegniarka", pielegniarka);
-                        commx.Parameters.AddWithValue("@data_ur", dur.ToShortDateString());
+                        commx.Parameters.AddWithValue("@data_ur", dur);
                         commx.Parameters.AddWithValue("@folder", folder);
                         commx.Parameters.AddWithValue("@kasy", kasy);
                         commx.Parameters.AddWithValue("@grafik", iROz);
@@ -249,9 +252,10 @@ namespace TALTAREL
                             commx.ExecuteNonQuery();
                             akt_prac_id = (int)commx.LastInsertedId;
                         }
-                        catch
+                        catch (Exception ex)
                         {
                             res = false;
+                            MessageBox.Show(ex.Message, "Nie udało się zapisać danych pracownika...");
                         }
 
                         if (res)  // jest ok
@@ -282,6 +286,7 @@ namespace TALTAREL
                             ro["kasjer"] = kasjer;
                             ro["ksiegowy"] = ksiegowy;
                             ro["data_ur"] = dur;
+                            ro["folder"] = folder;
                             ro["cv_pra_id"] = akt_prac_id;
                             ro["kasy"] = kasy;
                             ro["ksef_token"] = ksef;
@@ -351,7 +356,7 @@ namespace TALTAREL
                         commx.Parameters.AddWithValue("@login", login);
                         commx.Parameters.AddWithValue("@haslo", haslo);
                         commx.Parameters.AddWithValue("@admin", admin);
-                        commx.Parameters.AddWithValue("@time_upd", da.ToString());
+                        commx.Parameters.AddWithValue("@time_upd", da);
                         commx.Parameters.AddWithValue("@nadzor", nadzor);
                         commx.Parameters.AddWithValue("@recepcja", recepcja);
                         commx.Parameters.AddWithValue("@kasjer", kasjer);
@@ -367,7 +372,7 @@ namespace TALTAREL
                         commx.Parameters.AddWithValue("@pesel", pesel);
                         commx.Parameters.AddWithValue("@nip", nip);
                         commx.Parameters.AddWithValue("@kasy", kasy);
-                        commx.Parameters.AddWithValue("@data_ur", dur.ToShortDateString());
+                        commx.Parameters.AddWithValue("@data_ur", dur);
                         commx.Parameters.AddWithValue("@folder", folder);
                         commx.Parameters.AddWithValue("@ksef_token", ksef);
                         commx.Parameters.AddWithValue("@user_info", inf);
@@ -381,9 +386,10 @@ namespace TALTAREL
                         {
                             commx.ExecuteNonQuery();
                         }
-                        catch
+                        catch (Exception ex)
                         {
                             res = false;
+                            MessageBox.Show(ex.Message, "Nie udało się zapisać danych pracownika...");
                         }
 
                         if (res)  // jest ok
@@ -405,6 +411,7 @@ namespace TALTAREL
                             ro["time_upd"] = da;
                             ro["uwagi"] = uw;
                             ro["data_ur"] = dur;
+                            ro["folder"] = folder;
                             ro["nadzor"] = nadzor;
                             ro["recepcja"] = recepcja;
                             ro["kasjer"] = kasjer;
@@ -481,7 +488,7 @@ namespace TALTAREL
                         pcb.Image = cv_proc.ScaleImage(IMG, pcb_w, pcb_h);
                     }
 
-                    catch (IOException)
+                    catch (Exception)
                     {
                     }
                 }
@@ -523,7 +530,7 @@ namespace TALTAREL
                     int pcb_h = pcf.Height;
                     pcf.Image = cv_proc.ScaleImage(IMG, pcb_w, pcb_h);
                 }
-                catch (IOException)
+                catch (Exception)
                 {
                 }
 
@@ -715,6 +722,7 @@ namespace TALTAREL
             tb_nfz.Text = rw.Cells["kod_nfz"].Value.ToString();
             tb_pesel.Text = rw.Cells["pesel"].Value.ToString();
             tb_nip.Text = rw.Cells["nip"].Value.ToString();
+            tb_kass.Text = rw.Cells["kasy"].Value.ToString();
             show_pic(akt_prac_id);
             pola_ro(true);
             ref_his();
