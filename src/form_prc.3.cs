@@ -89,8 +89,8 @@ namespace TALTAREL
                 {
                     Byte[] bytes = null;
                     string l64 = rdr["picture"].ToString();
-                    int size = Convert.ToInt32(rdr["file_size"]);
-                    string ext = (string)rdr["file_ext"];
+                    int size = rdr["file_size"] == DBNull.Value ? 0 : Convert.ToInt32(rdr["file_size"]);
+                    string ext = rdr["file_ext"].ToString();
 
                     // These fields take the raw row values before any decoding, so they hold the
                     // stored text even when it is not valid Base64.
@@ -203,15 +203,16 @@ namespace TALTAREL
                     MySqlCommand cmd = new MySqlCommand(strCon, conn);
                     cmd.Parameters.AddWithValue("@pra_id", akt_prac_id);
                     cmd.Parameters.AddWithValue("@kod", akt_prac);
-                    // Dates and the registration time are sent as text in this machine's current
-                    // culture format.
-                    cmd.Parameters.AddWithValue("@data_od", d1.ToShortDateString());
-                    cmd.Parameters.AddWithValue("@data_do", d2.ToShortDateString());
+                    // Dates and the registration time are sent as DateTime values, independent of
+                    // this machine's culture format.
+                    cmd.Parameters.AddWithValue("@data_od", d1);
+                    cmd.Parameters.AddWithValue("@data_do", d2);
                     cmd.Parameters.AddWithValue("@powod", powod);
-                    cmd.Parameters.AddWithValue("@time_rej", DateTime.Now.ToString());
+                    cmd.Parameters.AddWithValue("@time_rej", DateTime.Now);
                     cmd.Parameters.AddWithValue("@prac_rej", akt_user.kod);
                     cmd.ExecuteNonQuery();
                 }
+                else { MessageBox.Show("Brak połączenia z bazą danych. Nieobecność nie została zapisana.", "Nic z tego..."); }
                 conn.Close();
             }
             ref_his();
@@ -243,14 +244,15 @@ namespace TALTAREL
                 MySqlCommand cmd = new MySqlCommand(strCon, conn);
                 cmd.Parameters.AddWithValue("@pra_id", akt_prac_id);
                 cmd.Parameters.AddWithValue("@kod", akt_prac);
-                cmd.Parameters.AddWithValue("@data_od", d1.ToShortDateString());
-                cmd.Parameters.AddWithValue("@data_do", d2.ToShortDateString());
+                cmd.Parameters.AddWithValue("@data_od", d1);
+                cmd.Parameters.AddWithValue("@data_do", d2);
                 cmd.Parameters.AddWithValue("@godz_od", god);
                 cmd.Parameters.AddWithValue("@godz_do", gdo);
-                cmd.Parameters.AddWithValue("@time_rej", DateTime.Now.ToString());
+                cmd.Parameters.AddWithValue("@time_rej", DateTime.Now);
                 cmd.Parameters.AddWithValue("@prac_rej", akt_user.kod);
                 cmd.ExecuteNonQuery();
             }
+            else { MessageBox.Show("Brak połączenia z bazą danych. Godziny pracy nie zostały zapisane.", "Nic z tego..."); }
             conn.Close();
             ref_his();
         }
@@ -313,7 +315,7 @@ namespace TALTAREL
                     mi4.Text = "Usuń zapis"; mi4.Click += new System.EventHandler(dk1_Click);
                     cm.MenuItems.Add(mi4);
 
-                    grid2.ContextMenu = cm;
+                    grid2.ContextMenu = null;
                     cm.Show(grid2, new System.Drawing.Point(e.X, e.Y));
                 }
                 else { MessageBox.Show("Nie ma menu"); }
