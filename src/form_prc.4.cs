@@ -47,7 +47,7 @@ namespace TALTAREL
                     {
                         akt_bytes = File.ReadAllBytes(filename);
                     }
-                    catch (IOException) { }
+                    catch (IOException) { return; }
                     FileInfo fi1 = new FileInfo(filename);
                     akt_size = Convert.ToInt32(fi1.Length);
 
@@ -66,7 +66,7 @@ namespace TALTAREL
 
                     pcb.Image = cv_proc.ScaleImage(img1, w, h);
                 }
-                catch (IOException) { }
+                catch (Exception) { }
 
             }
 
@@ -108,7 +108,7 @@ namespace TALTAREL
                     {
                         akt_bytes = File.ReadAllBytes(filename);
                     }
-                    catch (IOException) { }
+                    catch (IOException) { return; }
                     FileInfo fi1 = new FileInfo(filename);
                     akt_size = Convert.ToInt32(fi1.Length);
 
@@ -127,7 +127,7 @@ namespace TALTAREL
 
                     pcf.Image = cv_proc.ScaleImage(img1, w, h);
                 }
-                catch (IOException) { }
+                catch (Exception) { }
 
             }
 
@@ -159,12 +159,13 @@ namespace TALTAREL
             {
                 // The surname must start with the text; first name, email, komorka and uwagi only
                 // need to contain it.
+                string lk1 = cv_proc.like_esc(sql1);
                 filt1 = "kod=" + kod1.ToString() + " ";
-                filt1 += "OR nazwisko LIKE '" + sql1 + "%' ";
-                filt1 += "OR imie LIKE '%" + sql1 + "%' ";
-                filt1 += "OR email LIKE '%" + sql1 + "%' ";
-                filt1 += "OR komorka LIKE '%" + sql1 + "%' ";
-                filt1 += "OR uwagi LIKE '%" + sql1 + "%' ";
+                filt1 += "OR nazwisko LIKE '" + lk1 + "%' ";
+                filt1 += "OR imie LIKE '%" + lk1 + "%' ";
+                filt1 += "OR email LIKE '%" + lk1 + "%' ";
+                filt1 += "OR komorka LIKE '%" + lk1 + "%' ";
+                filt1 += "OR uwagi LIKE '%" + lk1 + "%' ";
             }
 
             string lst1 = get_lista();
@@ -216,6 +217,7 @@ namespace TALTAREL
                 sql1 += "WHERE cv_pra_id=" + akt_prac_id.ToString();
 
                 MySqlCommand cmd1;
+                bool ok1 = false;
                 MySqlConnection con1 = new MySqlConnection(cs);
                 try
                 {
@@ -232,6 +234,7 @@ namespace TALTAREL
                     try
                     {
                         cmd1.ExecuteNonQuery();
+                        ok1 = true;
                     }
                     catch
                     {
@@ -239,6 +242,12 @@ namespace TALTAREL
                 }
 
                 con1.Close();
+
+                if (ok1 == false)
+                {
+                    MessageBox.Show("Nie udało się zapisać zmiany.", "Hm...");
+                    return;
+                }
 
                 // The grid row is given the same values as the UPDATE, so the list shows the new
                 // state without a reload.
@@ -294,8 +303,8 @@ namespace TALTAREL
                     // The bounds are "after the day before the 1st" and "before the day after the
                     // last day", so the whole month is included. For March that is >Feb 28 and
                     // <Apr 1.
-                    sql1 += "WHERE DATE(data_start)>'" + d1.AddDays(-1).ToShortDateString() + "' ";
-                    sql1 += "AND DATE(data_start)<'" + d2.AddDays(1).ToShortDateString() + "' ";
+                    sql1 += "WHERE DATE(data_start)>'" + d1.AddDays(-1).ToString("yyyy-MM-dd") + "' ";
+                    sql1 += "AND DATE(data_start)<'" + d2.AddDays(1).ToString("yyyy-MM-dd") + "' ";
                     MySqlDataAdapter da2 = new MySqlDataAdapter(sql1, con1);
 
                     tb_rtc = new DataTable();
@@ -307,6 +316,11 @@ namespace TALTAREL
                     {
                         MessageBox.Show("Nie udało się: " + ex.Message.ToString(), "Hm...");
                     }
+                }
+                else
+                {
+                    MessageBox.Show("Nie udało się połączyć z bazą danych.", "Hm...");
+                    return;
                 }
 
                 con1.Close();
@@ -635,8 +649,8 @@ namespace TALTAREL
                     "LEFT JOIN SRV_ZLECENIA tz ON tz.zlecenie=tr.zlecenie "+
                     "LEFT JOIN SRV_POJAZDY tp ON tp.pozycja=tz.pozycja "+
                     "LEFT JOIN CV_ODB tk ON tk.kod=tz.nabywca "+
-                    "WHERE DATE(data_start)>'"+d1.AddDays(-1).ToShortDateString()+"' "+
-                    "AND DATE(data_start)<'"+d2.AddDays(1).ToShortDateString()+"' " +
+                    "WHERE DATE(data_start)>'"+d1.AddDays(-1).ToString("yyyy-MM-dd")+"' "+
+                    "AND DATE(data_start)<'"+d2.AddDays(1).ToString("yyyy-MM-dd")+"' " +
                     "AND mechanik=" + ret_user.kod.ToString() + " ",con1);
 
                     tb_rtc = new DataTable();
@@ -652,8 +666,8 @@ namespace TALTAREL
                     da2 = new MySqlDataAdapter(
                     "SELECT tr.* " +
                     "FROM SRV_RTC_KOM tr " +
-                    "WHERE time_rej>'" + d1.AddDays(-1).ToShortDateString() + "' " +
-                    "AND time_rej<'" + d2.AddDays(1).ToShortDateString() + "' " +
+                    "WHERE time_rej>'" + d1.AddDays(-1).ToString("yyyy-MM-dd") + "' " +
+                    "AND time_rej<'" + d2.AddDays(1).ToString("yyyy-MM-dd") + "' " +
                     "AND prac_rej=" + ret_user.kod.ToString() + " ", con1);
 
                     tb_rtck = new DataTable();
@@ -670,8 +684,8 @@ namespace TALTAREL
                     da2 = new MySqlDataAdapter(
                     "SELECT kod, data_od, data_do, powod "+
                     "FROM CV_PRA_DAYS "+
-                    "WHERE data_od>'"+d1.AddDays(-1).ToShortDateString()+"' "+
-                    "AND data_do<'"+d2.AddDays(1).ToShortDateString()+"' "+
+                    "WHERE data_od>'"+d1.AddDays(-1).ToString("yyyy-MM-dd")+"' "+
+                    "AND data_do<'"+d2.AddDays(1).ToString("yyyy-MM-dd")+"' "+
                     "AND kod=" + ret_user.kod.ToString() + " "+
                     "AND rodzaj='P' ",con1);
 
@@ -684,6 +698,11 @@ namespace TALTAREL
                     {
                         MessageBox.Show("Nie udało się: " + ex.Message.ToString(), "Hm...");
                     }
+                }
+                else
+                {
+                    MessageBox.Show("Nie udało się połączyć z bazą danych.", "Hm...");
+                    return;
                 }
 
                 con1.Close();
