@@ -322,10 +322,12 @@ namespace TALTAREL
             try
             {
                 image.SaveFile(file_to_save);
-                pcb.Image = new Bitmap(file_to_save);
+                this.Invoke(new MethodInvoker(() => { pcb.Image = new Bitmap(file_to_save); }));
             }
             catch
             {
+                this.Invoke(new MethodInvoker(() => { pcb.Image = null; }));
+                MessageBox.Show("Nie udało się zapisać skanu...", "Nic z tego...", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 opis_pliku opsp = new opis_pliku();
                 this.Tag = opsp;
             }
@@ -710,7 +712,7 @@ namespace TALTAREL
         /// These are WIA format identifiers passed to ShowTransfer; only PNG, JPEG and TIFF are
         /// used by the scan methods.
         /// </summary>
-        public const string FormatID_JPEG = "{B96B3CAB-0728-11D3-9D7B-0000F81EF32E}";
+        public const string FormatID_JPEG = "{B96B3CAE-0728-11D3-9D7B-0000F81EF32E}";
         public const string FormatID_PNG = "{B96B3CAF-0728-11D3-9D7B-0000F81EF32E}";
         public const string FormatID_TIFF = "{B96B3CB1-0728-11D3-9D7B-0000F81EF32E}";
         public const string FormatID_BMP = "{B96B3CAA-0728-11D3-9D7B-0000F81EF32E}";

@@ -148,7 +148,7 @@ namespace WIA
                     g.DrawRectangle(new Pen(kl, 3), 10, 10, Math.Max(w - 20, 1), Math.Max(h - 20, 1));
                 }
                 ImageFormat fmt = ImageFormat.Png;
-                if (FormatID == "{B96B3CAB-0728-11D3-9D7B-0000F81EF32E}") fmt = ImageFormat.Jpeg;
+                if (FormatID == "{B96B3CAE-0728-11D3-9D7B-0000F81EF32E}") fmt = ImageFormat.Jpeg;
                 else if (FormatID == "{B96B3CB1-0728-11D3-9D7B-0000F81EF32E}") fmt = ImageFormat.Tiff;
                 using (MemoryStream ms = new MemoryStream())
                 {
