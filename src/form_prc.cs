@@ -495,7 +495,7 @@ namespace TALTAREL
 			var last_list = from row in prac.AsEnumerable()
 							group row by row.Field<int>("kod") into grp
 							select grp.First();
-			return last_list.CopyToDataTable();
+			return last_list.Any() ? last_list.CopyToDataTable() : prac.Clone();
 		}
 
 		private void bt_end_Click(object sender, EventArgs e)
