@@ -237,7 +237,7 @@ namespace TALTAREL
                         cmd.Parameters.AddWithValue("@baza_id", id);
                         cmd.Parameters.AddWithValue("@nazwa", oppp.nazwa ?? "");
                         cmd.Parameters.AddWithValue("@opis", oppp.opis ?? "");
-                        cmd.Parameters.AddWithValue("@time_rej", DateTime.Now.ToString());
+                        cmd.Parameters.AddWithValue("@time_rej", DateTime.Now);
                         cmd.Parameters.AddWithValue("@prac_rej", akt_user.kod);
                         cmd.ExecuteNonQuery();
 
@@ -299,7 +299,7 @@ namespace TALTAREL
                     cmd.Parameters.AddWithValue("@baza_id", id);
                     cmd.Parameters.AddWithValue("@nazwa", oppp.nazwa ?? "");
                     cmd.Parameters.AddWithValue("@opis", oppp.opis ?? "");
-                    cmd.Parameters.AddWithValue("@time_rej", DateTime.Now.ToString());
+                    cmd.Parameters.AddWithValue("@time_rej", DateTime.Now);
                     cmd.Parameters.AddWithValue("@prac_rej", akt_user.kod);
                     cmd.ExecuteNonQuery();
 
