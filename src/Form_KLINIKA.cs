@@ -3516,7 +3516,7 @@ namespace TALTAREL
 
         private void tb_seek_TextChanged(object sender, EventArgs e)
         {
-            string seek = tb_seek.Text.Replace("'", "''");
+            string seek = cv_proc.like_esc(tb_seek.Text.Replace("'", "''"));
             string sek2 = seek.Replace(" ", "");
             string sek3 = seek.Replace(" ", "").Replace("-", "");
             if (tb_schedul.Rows.Count > 0)
