@@ -97,6 +97,8 @@ namespace TALTAREL.Tests
                     opisy = lista(program.pole<DataGridView>(d, "grid1"), "opis");
                 });
                 Assert.Contains("RTG zęba", opisy);
+                // nazwa dokumentu bez rozszerzenia pliku
+                Assert.Equal("wynik", program.sql1(baza + "_bis", "SELECT nazwa FROM CV_IMG2 WHERE opis='RTG zęba'"));
                 // zalogowany użytkownik zostaje sobą (nie przejmuje id pacjenta)
                 Assert.Equal(id_usera, program.pole<CV_user>(f, "akt_user").id);
             }

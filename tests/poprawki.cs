@@ -50,6 +50,8 @@ namespace TALTAREL.Tests
                 klik(program.pole<LinkLabel>(f, "lb_do"));
                 Assert.Equal(4, wiersze());
 
+                program.pole<TextBox>(f, "tb_seek").Text = "[";   // znak wzorca LIKE szukany dosłownie
+                Assert.Equal(0, wiersze());
                 program.pole<TextBox>(f, "tb_seek").Text = "Zero";
                 Assert.Equal(1, wiersze());
                 CheckBox pt = program.pole<CheckBox>(f, "ch_pt"), npt = program.pole<CheckBox>(f, "ch_npt");

@@ -42,7 +42,7 @@ namespace TALTAREL.Tests
                 program.wywolaj(f, "lb_demo_Click", f, EventArgs.Empty);
                 Assert.Equal("ADMIN", program.zaloguj(f, "ADMIN", "admin"));
                 string loginy = "";
-                int historia = 0;
+                int historia = 0, szukane = -1;
                 Assert.Equal("ADMIN", w_oknie(ok, () => f.Menu.MenuItems[1].PerformClick(), p =>   // "Użytkownicy / Kody dostępu"
                 {
                     loginy = string.Join(",", program.pole<DataGridView>(p, "grid1").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["login"].Value));
@@ -51,10 +51,13 @@ namespace TALTAREL.Tests
                     historia = program.pole<DataGridView>(p, "grid2").Rows.Cast<DataGridViewRow>().Count(r => r.Cells["time_in"].Value is DateTime);
                     wybierz(p, "nazwisko", "Muchomor");
                     program.pole<CheckBox>(p, "ch_blok").Checked = true;
+                    program.pole<TextBox>(p, "pole_seek").Text = "Mucho[";   // znak wzorca LIKE szukany dosłownie
+                    szukane = program.pole<DataGridView>(p, "grid1").Rows.Cast<DataGridViewRow>().Count(r => "" + r.Cells["nazwisko"].Value == "Muchomor");
                 }));
                 Assert.Contains("ADMIN", loginy.Split(','));
                 Assert.Contains("0000", loginy.Split(','));
                 Assert.Equal(1, historia);
+                Assert.Equal(0, szukane);
                 Assert.Equal("T", program.sql1(baza, "SELECT archiw FROM CV_PRA WHERE nazwisko='Muchomor'"));
             }
         }
@@ -97,8 +100,10 @@ namespace TALTAREL.Tests
             {
                 // administrator: przycisk PRACOWNICY otwiera okno ADMIN (dane pracownika)
                 Assert.Equal("ADMIN", program.zaloguj(f, "ADMIN", "admin"));
+                program.sql(baza, "UPDATE CV_PRA SET nadzor='T', uprawnienia='wszystkie' WHERE login='0000'");
                 Assert.Equal("ADMIN", w_oknie(ok, () => program.wywolaj(f, "bt_prac_Click", f, EventArgs.Empty), p =>
                 {
+                    wybierz(p, "login", "0000");   // nowy pracownik nie przejmuje nadzoru ani uprawnień oglądanego
                     Button nowy = program.pole<Button>(p, "bt_new");
                     nowy.PerformClick();
                     program.pole<TextBox>(p, "k_im").Text = "Jan";
@@ -109,7 +114,7 @@ namespace TALTAREL.Tests
                     program.pole<TextBox>(p, "k_tel").Text = "221234567";
                     nowy.PerformClick();
                 }));
-                Assert.Equal("221234567", program.sql1(baza, "SELECT telefon FROM CV_PRA WHERE nazwisko='Nowakowski'"));
+                Assert.Equal("221234567 N ", program.sql1(baza, "SELECT CONCAT(telefon, ' ', nadzor, ' ', uprawnienia) FROM CV_PRA WHERE nazwisko='Nowakowski'"));
 
                 // użytkownik 0000: okno USER (nieobecności i planowane godziny)
                 program.wywolaj(f, "bt_log_Click", f, EventArgs.Empty);
@@ -120,9 +125,16 @@ namespace TALTAREL.Tests
                     wybierz(p, "nazwisko", "Nowakowski");
                     program.pole<DateTimePicker>(p, "tb_do").Value = DateTime.Today.AddDays(2);
                     program.pole<ComboBox>(p, "cb_pow").SelectedValue = "ZW";
-                    program.pole<Button>(p, "bt_dop").PerformClick();
-                    program.pole<TextBox>(p, "tb_god").Text = "09:30";
-                    program.pole<Button>(p, "bt_zap").PerformClick();
+                    // polska kultura (daty dd.MM.yyyy): daty idą do bazy jako daty, nie tekst kultury
+                    System.Globalization.CultureInfo kultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pl-PL");
+                    try
+                    {
+                        program.pole<Button>(p, "bt_dop").PerformClick();
+                        program.pole<TextBox>(p, "tb_god").Text = "09:30";
+                        program.pole<Button>(p, "bt_zap").PerformClick();
+                    }
+                    finally { System.Threading.Thread.CurrentThread.CurrentCulture = kultura; }
                 }));
                 Assert.Contains("Czy zapisać zwolnienie lekarskie - dni: 3?", ok.komunikaty);
                 Assert.Equal("ZW 2", program.sql1(baza, "SELECT CONCAT(powod, ' ', DATEDIFF(data_do, data_od)) FROM CV_PRA_DAYS WHERE rodzaj='P' AND kod=2"));

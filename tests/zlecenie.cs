@@ -79,6 +79,7 @@ namespace TALTAREL.Tests
                 {
                     wew.gdy("f_dod_poz", d =>
                     {
+                        program.pole<TextBox>(d, "tb_seek").Text = "[";   // znak wzorca LIKE szukany dosłownie
                         program.pole<TextBox>(d, "tb_seek").Text = "nie ma takiej usługi";
                         program.wywolaj(d, "bt_dod_Click", d, EventArgs.Empty);
                         d.Close();
