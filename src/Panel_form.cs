@@ -1,132 +1,266 @@
 using System;
+using System.Data;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using System.IO;
-using System.Drawing;
-using System.Diagnostics;
-using System.Drawing.Printing;
 
 namespace TALTAREL
 {
-   /// <summary>
-   /// Sends a PDF to the printer through the shell association, so printing depends on whichever
-   /// program is registered for the "print" verb of that file type.
-   /// </summary>
-   public class PdfPrinter
-   {
-        public void PrintPdf(string filePath)
-        {
-            Process process = new Process();
-            process.StartInfo.FileName = filePath;
-            process.StartInfo.UseShellExecute = true;  // To use the default system shell
-            process.StartInfo.Verb = "print";  // Specifies the print verb
-            // Bez czasownika "print" (Mono, Linux) plik idzie do drukarki domyślnej przez CUPS lp.
-            if (Array.IndexOf(process.StartInfo.Verbs, "print") < 0) process.StartInfo = new ProcessStartInfo("lp", "\"" + filePath + "\"") { UseShellExecute = false };
-            // Returns as soon as the handler process is started; printing happens in that process,
-            // and no error from it reaches this method.
-            process.Start();
-        }
-   }
-
-   /// <summary>
-   /// Loads the image once in the constructor, so a missing or unreadable file throws when the
-   /// printer is created, not when Print is called.
-   /// </summary>
-   public class ImagePrinter
-   {
-       private PrintDocument printDocument = null;
-       private Image imageToPrint = null;
-
-        public ImagePrinter(string imagePath)
-        {
-            imageToPrint = Image.FromFile(imagePath);
-            printDocument = new PrintDocument();
-            printDocument.PrintPage += new PrintPageEventHandler(PrintPage);
-        }
-
-        private void PrintPage(object sender, PrintPageEventArgs e)
-        {
-            // Stretches the image to the whole page, ignoring margins and aspect ratio, so
-            // non-page-shaped images are distorted.
-            Rectangle m = e.PageBounds;
-            e.Graphics.DrawImage(imageToPrint, m);
-        }
-
-        public void Print()
-        {
-            printDocument.Print();
-        }
-    }
-
-   public class TextFilePrinter
+    /// <summary>
+    /// One form row in the list; sc, mainForm and a_user are assigned from outside and must be set
+    /// before any link or key handler runs.
+    /// </summary>
+    class Panel_form : MyPanel
     {
-        private PrintDocument printDocument = null;
-        private string filePath;
-        private StreamReader streamToPrint = null;
+        public form_form mainForm = null;
+        public CV_user a_user;
+        public int lp, nr_listy, pozycja;
+        public long idf, idb;        
+        public int nr_bazy;
+        public string status;
+        
+        public LinkLabel lb_save, lb_del, lb_dr;
+        public CheckBox ch_dr;
+        public RichTextBox rt_opis;
+        public TextBox tb_nazwa;
+        public TextBox tb_lp;
+        public Label lab_stat, lab_ext;
+        
+        public MySqlConnection sc;
 
-        public TextFilePrinter(string path)
+        public Panel_form()
         {
-            filePath = path;
-            printDocument = new PrintDocument();
-            printDocument.PrintPage += new PrintPageEventHandler(PrintPage);
+          
+            tb_nazwa = new TextBox();
+            tb_nazwa.Text = "";
+            tb_nazwa.Font = new System.Drawing.Font("Arial", 14);
+            tb_nazwa.Location = new System.Drawing.Point(10, 10);
+            tb_nazwa.ReadOnly = true;
+            tb_nazwa.BorderStyle = BorderStyle.None;
+            // Vertical start of the description box and the side controls, placed 20 pixels below
+            // the name box.
+            int xx = tb_nazwa.Height + 20;
+
+
+            tb_lp = new TextBox();
+            tb_lp.Text = "AAA";
+            tb_lp.Font = new System.Drawing.Font("Arial", 9);
+            tb_lp.Location = new System.Drawing.Point(430, 20);
+            tb_lp.Width = 30;
+            tb_lp.Height = 8;
+            tb_lp.MaxLength = 3;
+            tb_lp.TextAlign = HorizontalAlignment.Right;
+            tb_lp.ReadOnly = false;
+            tb_lp.BorderStyle = BorderStyle.FixedSingle;
+            tb_lp.KeyPress += new KeyPressEventHandler(tb_lp_KeyPress);
+
+            rt_opis = new RichTextBox();
+            rt_opis.Text = "";
+            rt_opis.Location = new System.Drawing.Point(10, xx);
+            // Uses the panel height at construction time, so later resizing of the panel does not
+            // resize the description box.
+            rt_opis.Height = this.Height - tb_nazwa.Height - 30;
+            rt_opis.ReadOnly = true;
+            rt_opis.BorderStyle = BorderStyle.FixedSingle;            
+            rt_opis.BackColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.Control);
+            
+            lb_save = new LinkLabel();
+            lb_save.AutoSize = true;
+            lb_save.Text = "zapisz";
+            lb_save.Location = new System.Drawing.Point(300, xx - 10);
+            lb_save.Visible = false;
+            lb_save.LinkClicked += new LinkLabelLinkClickedEventHandler(lb_save_LinkClicked);
+
+            lab_stat = new Label();
+            lab_stat.AutoSize = true;
+            lab_stat.Text = "USUNIĘTY";
+            lab_stat.ForeColor = System.Drawing.Color.Red;
+            lab_stat.Font = new System.Drawing.Font("Arial", 14);
+            lab_stat.Location = new System.Drawing.Point(300, xx + 8);
+
+            lb_del = new LinkLabel();
+            lb_del.AutoSize = true;
+            lb_del.Text = "usuń";
+            lb_del.Location = new System.Drawing.Point(300, xx + 30);
+            lb_del.Visible = false;
+            lb_del.LinkClicked += new LinkLabelLinkClickedEventHandler(lb_del_LinkClicked);
+
+            lab_ext = new Label();
+            lab_ext.AutoSize = true;
+            lab_ext.Text = "";
+            lab_ext.ForeColor = System.Drawing.Color.Black;
+            lab_ext.Font = new System.Drawing.Font("Arial", 14);
+            lab_ext.Location = new System.Drawing.Point(425, xx - 10);
+
+            ch_dr = new CheckBox();
+            ch_dr.AutoSize = true;
+            ch_dr.Text = "do wydruku";
+            ch_dr.Location = new System.Drawing.Point(425, xx + 15);
+            ch_dr.Enabled = true;
+
+            lb_dr = new LinkLabel();
+            lb_dr.AutoSize = true;
+            lb_dr.Text = "wydrukuj formularz";
+            lb_dr.Location = new System.Drawing.Point(425, xx + 30);
+            lb_dr.Visible = false;
+            lb_dr.LinkClicked += new LinkLabelLinkClickedEventHandler(lb_dr_LinkClicked);
+
+
+            this.Controls.Add(tb_nazwa);
+            this.Controls.Add(tb_lp);
+            this.Controls.Add(rt_opis);
+            this.Controls.Add(lb_save);
+            this.Controls.Add(lb_del);
+            this.Controls.Add(lb_dr);
+            this.Controls.Add(ch_dr);
+            this.Controls.Add(lab_stat);
+            this.Controls.Add(lab_ext);
+            this.Click += new System.EventHandler(pn_lista_Click);
         }
 
-        /// <summary>
-        /// Called once per page; the reader stays open between calls, so each page continues from
-        /// the line where the previous one stopped.
-        /// </summary>
-        private void PrintPage(object sender, PrintPageEventArgs e)
+        private void pn_lista_Click(object sender, EventArgs e)
         {
-            float linesPerPage = 0;
-            float yPos = 0;
-            int count = 0;
-            float leftMargin = e.MarginBounds.Left;
-            float topMargin = e.MarginBounds.Top;
-            string line = null;
-            Font printFont = new Font("Arial", 10);
-            // A fractional result lets one extra line through, e.g. a height of 900 over a line
-            // height of 16 gives 56.25, so count runs 0 to 56 and draws 57 lines.
-            linesPerPage = e.MarginBounds.Height / printFont.GetHeight(e.Graphics);
-
-            while (count < linesPerPage && ((line = streamToPrint.ReadLine()) != null))
-            {
-                yPos = topMargin + (count * printFont.GetHeight(e.Graphics));
-                e.Graphics.DrawString(line, printFont, Brushes.Black, leftMargin, yPos, new StringFormat());
-                count++;
-            }
-
-            // line is null only when ReadLine ran out, so a page that ends exactly on the last
-            // line still leaves line non-null and asks for one more, empty page.
-            if (line != null)
-            {
-                e.HasMorePages = true;
-            }
-            else
-            {
-                e.HasMorePages = false;
-            }
+            // Click errors are swallowed, so a panel with no mainForm just ignores the click.
+            try { mainForm.show_one(nr_listy); }catch { }
         }
 
-        public void Print()
+        private void tb_lp_KeyPress(object sender, KeyPressEventArgs e)
         {
+            // A non-numeric position leaves l at 0, so Enter then writes position 0 rather than
+            // failing.
+            int l = 0;
             try
             {
-                // The reader must be opened before Print, because PrintPage reads from it and has
-                // no null check.
-                streamToPrint = new StreamReader(filePath);
-                try
-                {
-                    printDocument.Print();
-                }
-                finally
-                {
-                    streamToPrint.Close();
-                }
+                l = Convert.ToInt32(tb_lp.Text);
             }
-            catch (Exception ex)
+            catch { }
+
+            // Only the Enter key saves; other keys are typed into the box without being filtered.
+            if (e.KeyChar == '\r')
             {
-                MessageBox.Show(ex.Message);
+                // An open failure is swallowed and checked through State below; if the connection
+                // was already open, the second Open throws and is ignored, so the update still
+                // runs.
+                try { sc.Open(); } catch { }
+                if (sc.State == ConnectionState.Open)
+                {
+                    MySqlCommand cmd =
+                        new MySqlCommand("UPDATE CV_FORM SET pozycja=" + l.ToString() + " " +
+                                         "WHERE form_id="+idf.ToString(), sc);
+                    cmd.ExecuteNonQuery();
+                    
+                    // The list is refreshed only on request, so the panel order may not match the
+                    // saved positions until then.
+                    if (MessageBox.Show("Odświeżyć listę?", "Można później ale...",
+                        MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    {
+                        try { mainForm.ref_forms(); } catch { }
+                    }
+                }
+                sc.Close();
             }
         }
+
+        private void lb_del_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            // The link text doubles as the row state: "usuń" means the form is active, any other
+            // text means it is deleted and the click restores it.
+            bool isdel = lb_del.Text == "usuń";
+
+            string message = "Czy na pewno chcesz usunąć ten formularz?";
+            if (!isdel) message = "Czy na pewno chcesz przywrócić ten formularz?";
+
+
+            if (MessageBox.Show(message, "No cóż, pewnie wiesz co robisz...",
+                MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                
+                try { sc.Open(); } catch { }
+                if (sc.State == ConnectionState.Open)
+                {
+                    // Repeats the open and state check already done above; when the connection is
+                    // open this Open throws and is swallowed.
+                    try { sc.Open(); } catch { }
+                    if (sc.State == ConnectionState.Open)
+                    {
+                        string sql = "UPDATE CV_FORM SET ";
+                        if (isdel)
+                        {
+                            sql += "status='DEL', ";
+                            // A deleted form gets position 999, and a restored one position 0
+                            // below, which decides where each sorts in the list.
+                            sql += "pozycja=999, ";
+                            // The timestamp is written as text in the machine's current culture
+                            // format, so the stored form depends on regional settings.
+                            sql += "time_del='" + DateTime.Now.ToString() + "', ";
+                            sql += "prac_del=" + a_user.kod.ToString() + " ";
+                        }
+                        else
+                        {
+                            sql += "pozycja=0, ";
+                            sql += "status='', ";
+                            sql += "time_upd='" + DateTime.Now.ToString() + "', ";
+                            sql += "prac_upd=" + a_user.kod.ToString() + " ";
+                        }
+                        sql += "WHERE form_id=" + idf.ToString();
+                        MySqlCommand cmd = new MySqlCommand(sql, sc);
+                        cmd.ExecuteNonQuery();
+
+                        try { mainForm.ref_forms(); } catch { }
+                            
+                    }
+                    // Closing twice is harmless; the second Close on a closed connection does
+                    // nothing.
+                    sc.Close();
+                }
+                sc.Close();
+            }
+        }
+
+        private void lb_save_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            string message = "Zapisać zmiany w opisie formularza?";
+            
+            // Apostrophes become backticks and backslashes become slashes before saving, so the
+            // stored description does not keep those characters as typed.
+            string opis = rt_opis.Text.Replace("'", "`").Replace("\\", "/");
+
+            if (MessageBox.Show(message, "No cóż, pewnie wiesz co robisz...",
+                MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+
+                try { sc.Open(); } catch { }
+                if (sc.State == ConnectionState.Open)
+                {
+                    try { sc.Open(); } catch { }
+                    if (sc.State == ConnectionState.Open)
+                    {
+                        string sql = "UPDATE CV_FORM SET ";
+                        sql += "opis=@opis, ";                        
+                        sql += "time_upd='" + DateTime.Now.ToString() + "', ";
+                        sql += "prac_upd=" + a_user.kod.ToString() + " ";
+                        sql += "WHERE form_id=" + idf.ToString();
+
+                        MySqlCommand cmd = new MySqlCommand(sql, sc);
+                        // The description goes in as a parameter, while the time, user code and
+                        // form id are put directly into the SQL text.
+                        cmd.Parameters.AddWithValue("@opis", opis);
+                        cmd.ExecuteNonQuery();
+
+                        try { mainForm.ref_forms(); } catch { }
+
+                    }
+                    sc.Close();
+                }
+                sc.Close();
+            }
+        }
+
+        private void lb_dr_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            // Printing is handed to the main form by list number; any error there is swallowed
+            // with no message.
+            try { mainForm.print_one(nr_listy); } catch { }
+        }
+        
     }
 }
