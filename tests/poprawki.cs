@@ -6,7 +6,7 @@ using Xunit;
 
 namespace TALTAREL.Tests
 {
-    /// <summary>Poprawki z issue 11: okno główne, pierwsze logowanie, grafik, pacjenci, wizyta.</summary>
+    /// <summary>Poprawki: okno główne, pierwsze logowanie, grafik, pacjenci, wizyta.</summary>
     public class poprawki
     {
         const string B = "t_popr";
