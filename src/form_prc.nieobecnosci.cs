@@ -315,7 +315,6 @@ namespace TALTAREL
                     mi4.Text = "Usuń zapis"; mi4.Click += new System.EventHandler(dk1_Click);
                     cm.MenuItems.Add(mi4);
 
-                    grid2.ContextMenu = null;
                     cm.Show(grid2, new System.Drawing.Point(e.X, e.Y));
                 }
                 else { MessageBox.Show("Nie ma menu"); }
