@@ -1862,7 +1862,7 @@ namespace TALTAREL
 
 
                 Form_grafik fg = new Form_grafik(this.rek_par1, this.akt_user, dod, cs, cs_dod);
-                fg.Show();
+                if (!fg.IsDisposed) fg.Show();   // bez bazy grafik pokazał komunikat i się zamknął
                 return;
             }
             MessageBox.Show("Dostęp do grafika tylko dla recepcji i lekarzy...", "Nic z tego...", MessageBoxButtons.OK, MessageBoxIcon.Hand);

@@ -227,7 +227,10 @@ namespace TALTAREL
             }
             catch
             {
-                // ignored
+                // bez bazy nie ma tabeli lekarzy - okno grafiku się nie otwiera
+                MessageBox.Show("Brak połączenia z bazą danych. Grafik nie zostanie otwarty.", "Nic z tego...");
+                Dispose();
+                return;
             }
             if (sc.State == ConnectionState.Open)
             {
@@ -1321,6 +1324,9 @@ namespace TALTAREL
                 wz.pracownik = id_prc;
                 wz.stanowisko = kop_wiz.stanowisko;
                 wz.opis = kop_wiz.opis;
+                wz.typ = kop_wiz.typ;
+                wz.rodzaj = kop_wiz.rodzaj;
+                wz.telewizyta = kop_wiz.telewizyta;
                 ContextMenu cm = new ContextMenu();
                 MenuItem mn1 = new MenuItem();
                 mn1.Tag = wz;
@@ -2085,6 +2091,12 @@ namespace TALTAREL
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                tm.Dispose();
+                tim_hour.Dispose();
+                sc.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -97,6 +97,7 @@ namespace TALTAREL
             try { ShowWindow(handle, SW_SHOWNOACTIVATE); } catch { }  // Mono: ShowWindow z user32.dll nie istnieje
 
             init();
+            if (IsDisposed) return;   // zlecenie przejął ktoś inny - okno zamknięte w ref_chats
             timer1.Tick += new EventHandler(timer1_Tick);
             timer1.Interval = 16000; // 16 sek
             timer1.Enabled = true;
@@ -228,6 +229,8 @@ namespace TALTAREL
 
         private void show_pics(int zl)
         {
+            foreach (PictureBox p in lista_pcb) { if (p.Image != null) p.Image.Dispose(); p.Dispose(); }
+            lista_pcb.Clear();
             panel_pic.Controls.Clear();
             panel_pic.Visible = false;
 
@@ -803,6 +806,8 @@ namespace TALTAREL
 
         private void form_chat_zlec_FormClosed(object sender, FormClosedEventArgs e)
         {
+            timer1.Dispose();
+            timer2.Dispose();
             this.Dispose();
         }
 

@@ -114,8 +114,8 @@ namespace TALTAREL
 
         /// <summary>
         /// Saves the editor fields as a new row when akt_szabl has no id (ids 0, as after "nowy
-        /// szablon"), otherwise updates that row; the list is always reloaded afterwards, even when
-        /// nothing was saved.
+        /// szablon"), otherwise updates that row; the list is reloaded afterwards, except when the
+        /// database cannot be reached: then a message is shown and the edits stay in the editor.
         /// </summary>
         private void lb_save_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
@@ -131,7 +131,7 @@ namespace TALTAREL
             {
                 string sql = "INSERT INTO CV_SZABL (pracownik, nazwa, tresc, pozycja, prac_rej, time_rej) VALUES (";
                 sql += "@prac, @nazwa, @tresc, " + lp.ToString() + ", ";
-                sql += "@prac, '" + DateTime.Now.ToString() + "')";
+                sql += "@prac, @czas)";
                 // akt_szabl is only replaced by show_one or "nowy szablon", so the update goes to
                 // the last template picked from the list.
                 if (akt_szabl.ids > 0)
@@ -141,7 +141,7 @@ namespace TALTAREL
                     sql += "tresc=@tresc, ";
                     sql += "pozycja=" + lp.ToString() + ", ";
                     sql += "prac_upd=@prac, ";
-                    sql += "time_upd='" + DateTime.Now.ToString() + "' ";
+                    sql += "time_upd=@czas ";
                     sql += "WHERE szabl_id=" + akt_szabl.ids.ToString() + " ";
                 }
                 // The connection is shared with every Panel_szabl, so it is only closed here if
@@ -158,8 +158,10 @@ namespace TALTAREL
                     mc.Parameters.AddWithValue("@prac", akt_user.kod);
                     mc.Parameters.AddWithValue("@nazwa", nazwa);
                     mc.Parameters.AddWithValue("@tresc", tresc);
+                    mc.Parameters.AddWithValue("@czas", DateTime.Now);
                     mc.ExecuteNonQuery();
                 }
+                else { MessageBox.Show("Brak połączenia z bazą danych. Szablon nie został zapisany.", "Nic z tego..."); return; }
                 if (am_close) { sc.Close(); }
             }
             else

@@ -424,6 +424,9 @@ namespace TALTAREL
             tb_miasto.Text = "";
             tb_adres.Text = "";
             tb_data_ur.Text = "";
+            // wyczyszczony formularz to nowy pacjent - zapis nie nadpisze poprzedniego
+            ret_pac = new CV_pacjent();
+            lb_kod.Text = "---";
         }
 
         /// <summary>
@@ -542,7 +545,7 @@ namespace TALTAREL
 
         /// <summary>
         /// Saves or creates the patient, then saves or creates the visit, then offers the consent
-        /// printout and closes the form.
+        /// printout and closes the form; without a database connection it says so and stays open.
         /// </summary>
         private void bt_save_Click(object sender, EventArgs e)
         {
@@ -722,7 +725,7 @@ namespace TALTAREL
                     ss += "data_start='" + dw1.ToString() + "', ";
                     ss += "data_stop='" + dw2.ToString() + "', ";
                     ss += "opis=@opis, ";
-                    ss += "pacjent=" + akt_wiz.pacjent.kod.ToString() + ", ";
+                    ss += "pacjent=" + ret_pac.kod.ToString() + ", ";
                     ss += "pracownik=" + akt_wiz.pracownik.ToString() + ", ";
                     ss += "typ='" + akt_wiz.typ + "', ";
                     ss += "rodzaj='" + akt_wiz.rodzaj + "', ";
@@ -745,6 +748,7 @@ namespace TALTAREL
                 cc.Parameters.AddWithValue("@opis", akt_wiz.opis);
                 try { cc.ExecuteNonQuery(); } catch { MessageBox.Show(ss); }
             }
+            else { MessageBox.Show("Brak połączenia z bazą danych. Wizyta nie została zapisana.", "Nic z tego..."); return; }
             // The connection is disposed here, so the form has to close after saving; this handler
             // cannot run twice.
             sc.Close();

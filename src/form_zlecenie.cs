@@ -215,15 +215,13 @@ namespace TALTAREL
             string tekst = rt_akt.Text.Replace("'", "`").Replace("\\", "/");
             if (tekst.Length > 0)
             {
+                bool zapis = false;
                 string r4 = "INSERT INTO CV_ZLEC_INFO ";
                 r4 += "(zlecenie, guid, opis, time_rej, prac_rej) VALUES (";
                 r4 += akt_zlc.zlecenie.ToString() + ", ";
                 r4 += "@guid, ";
                 r4 += "@opis, ";
-                // The registration time is written as a quoted string in the current culture's
-                // DateTime format. The stored value depends on what the server accepts for that
-                // format.
-                r4 += "'" + System.DateTime.Now.ToString() + "', ";
+                r4 += "@czas, ";
                 r4 += akt_user.kod.ToString() + ")";
 
                 // otwarcie polaczenia globalnego
@@ -238,12 +236,12 @@ namespace TALTAREL
                     MySqlCommand cm2 = new MySqlCommand(r4, sc);
                     cm2.Parameters.AddWithValue("@guid", akt_zlc.guid);
                     cm2.Parameters.AddWithValue("@opis", tekst);
-                    // An insert failure is ignored. The note box is still cleared below, so text
-                    // that failed to save is lost from the editor.
-                    try { cm2.ExecuteNonQuery(); } catch { }
+                    cm2.Parameters.AddWithValue("@czas", System.DateTime.Now);
+                    // po nieudanym zapisie notatka zostaje w polu
+                    try { cm2.ExecuteNonQuery(); zapis = true; } catch { }
                 }
                 sc.Close();
-                rt_akt.Text = "";
+                if (zapis) { rt_akt.Text = ""; } else { MessageBox.Show("Notatka nie została zapisana...", "Nic z tego..."); }
             }
             // The history is refreshed even when the note was empty, so pressing the button also
             // works as a manual reload.
@@ -765,7 +763,7 @@ namespace TALTAREL
                 // maps only NEW, OLD and SKS to labels, so a reopened KAS order shows "---".
                 string r6 = "UPDATE CV_ZLECENIA SET ";
                 r6+="status='KAS', ";
-                r6+="time_zak='" + System.DateTime.Now.ToString() + "', ";
+                r6+="time_zak=@czas, ";
                 r6+="prac_zak=" + akt_user.kod.ToString() + " ";
                 r6+="WHERE zlecenie=" + akt_zlc.zlecenie.ToString() ;
 
@@ -783,8 +781,10 @@ namespace TALTAREL
                 if (sc.State == System.Data.ConnectionState.Open)
                 {
                     MySqlCommand cm6 = new MySqlCommand(r6, sc);
+                    cm6.Parameters.AddWithValue("@czas", System.DateTime.Now);
                     cm6.ExecuteNonQuery();
                 }
+                else { MessageBox.Show("Brak połączenia z bazą danych. Zlecenie nie zostało zakończone.", "Nic z tego..."); return; }
                 if (flg_open)
                     sc.Close();
                 //============= 

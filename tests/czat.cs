@@ -80,6 +80,8 @@ namespace TALTAREL.Tests
                 program.sql(baza, "INSERT INTO CV_PACJENT (kod, imie, nazwisko) VALUES (77, 'Jan', 'Zlecony')");
                 program.sql(baza, "INSERT INTO CV_ZLECENIA (zlecenie, pacjent, pracownik, opis) VALUES (5, 77, 1, 'Kontrola')");
                 program.sql(baza, "INSERT INTO CV_CHATS (zrodlo, time_rej, nadawca, grupa, adresat, tresc, zlecenie) VALUES ('KOD', NOW(), 2, 'KOD', 1, 'Pacjent czeka', 5)");
+                program.sql(baza + "_bis", "INSERT INTO CV_IMG2 (zlecenie, nazwa, picture, thumb) VALUES (5, 'zdjęcie', '', " +
+                    "FROM_BASE64('iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg=='))");
                 using (form_CHAT c1 = komunikator(f, program.pole<CV_user>(f, "akt_user")))
                 {
                     program.wywolaj(c1, "dg_chat_CellDoubleClick", c1, null);
@@ -90,8 +92,16 @@ namespace TALTAREL.Tests
                     program.wywolaj(z, "bt_send_MouseDown", z, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
                     Assert.Equal(1L, program.sql1(baza, "SELECT COUNT(*) FROM CV_CHATS WHERE zlecenie=5 AND pacjent=77 AND nadawca=1 AND tresc LIKE '%Już idę'"));
                     Assert.Contains("Już idę", program.pole<RichTextBox>(z, "rt_old").Text);
+                    program.wywolaj(z, "show_pics", 5);   // odświeżenie miniatur jak timer2
+                    Assert.Single(program.pole<System.Collections.Generic.List<PictureBox>>(z, "lista_pcb"));
                     z.Close();
+                    Assert.False(program.pole<Timer>(z, "timer1").Enabled);   // zamknięte okno nie odpytuje bazy
                 }
+                // zlecenie przejęte przez innego lekarza: okno zamyka się od razu, timery nie ruszają
+                program.sql(baza, "INSERT INTO CV_MINE (zlecenie, status, pracownik) VALUES (5, 'T', 2)");
+                form_CHAT_zlec zz = new form_CHAT_zlec(program.pole<string>(f, "cs"), program.pole<string>(f, "cs_dod"), program.pole<DataRow>(f, "rek_par1"), program.pole<CV_user>(f, "akt_user"), 5, -1, -1, "XHAT_000005000000", "");
+                Assert.True(zz.IsDisposed);
+                Assert.False(program.pole<Timer>(zz, "timer1").Enabled);
             }
         }
 

@@ -252,5 +252,36 @@ namespace TALTAREL.Tests
                 fg.Close();
             }
         }
+
+        [Fact]
+        public void edycja_wizyty_wyczyszczony_pacjent_to_nowy_pacjent_a_bez_bazy_okno_zostaje()
+        {
+            using (okna ok = new okna())
+            using (Form_KLINIKA f = start(ok, true))
+            using (okna wew = new okna())   // komunikat z okna wizyty (akcja ok)
+            {
+                Form_grafik fg = program.grafik(f);
+                Control p = program.szukaj(fg, c => c.Tag is CV_wizyta && ((CV_wizyta)c.Tag).graf_id == 3);
+                bool otwarte = false;
+                ok.gdy("form_wizyta", w =>
+                {
+                    klik(program.pole<LinkLabel>(w, "lb_clear"));
+                    program.pole<TextBox>(w, "tb_imie").Text = "Adam";
+                    program.pole<TextBox>(w, "tb_nazwisko").Text = "Nowy";
+                    MySql.Data.MySqlClient.MySqlConnection c = program.pole<MySql.Data.MySqlClient.MySqlConnection>(w, "sc");
+                    c.ConnectionString = program.serwer.Replace("3306", "1");   // utracone połączenie
+                    program.pole<Button>(w, "bt_save").PerformClick();
+                    otwarte = !w.IsDisposed;
+                    c.ConnectionString = program.cs(B);
+                    zapisz(ok, w);
+                });
+                program.wywolaj(fg, "dk1_Click", new MenuItem { Tag = p.Tag }, EventArgs.Empty);
+                Assert.True(otwarte);
+                Assert.Equal(new[] { "Brak połączenia z bazą danych. Wizyta nie została zapisana." }, wew.komunikaty);
+                Assert.Equal("Polskęzbaw", program.sql1(B, "SELECT nazwisko FROM CV_PACJENT WHERE kod=3"));
+                Assert.Equal("Nowy", program.sql1(B, "SELECT tp.nazwisko FROM CV_GRAFIK tg JOIN CV_PACJENT tp ON tp.kod=tg.pacjent WHERE tg.graf_id=3"));
+                fg.Close();
+            }
+        }
     }
 }

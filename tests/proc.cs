@@ -166,6 +166,14 @@ namespace TALTAREL.Tests
                 program.wywolaj(g, "pn_slupek_MouseClick", slupek(g), new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
                 Assert.EndsWith("wszyscy pracownicy", program.pole<Label>(g, "lab_day_akt").Text.Trim());
                 g.Close();
+                Assert.False(program.pole<Timer>(g, "tm").Enabled);   // zamknięty grafik nie tyka
+
+                // bez bazy: komunikat zamiast okna grafiku
+                typeof(Form_KLINIKA).GetField("cs", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(f, program.serwer.Replace("3306", "1"));
+                int okien = Application.OpenForms.Count;
+                program.wywolaj(f, "bt_grafik_Click", f, EventArgs.Empty);
+                Assert.Equal(okien, Application.OpenForms.Count);
+                Assert.Contains("Brak połączenia z bazą danych. Grafik nie zostanie otwarty.", ok.komunikaty);
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using MySql.Data.MySqlClient;
 using Xunit;
 
 namespace TALTAREL.Tests
@@ -27,15 +28,20 @@ namespace TALTAREL.Tests
             using (okna ok = new okna())
             using (Form_KLINIKA f = program.start(baza, true))
             using (okna wew = new okna())   // okna otwierane w akcji ok
+            using (okna wew2 = new okna())  // komunikaty z okna szablonów (akcja wew)
             {
                 lista_lekarza(f, baza);
                 Assert.Equal(Convert.ToInt32(program.sql1(baza, "SELECT COUNT(*) FROM CV_GRAFIK WHERE DATE(data_start)=CURDATE()")), program.pole<DataGridView>(f, "grid_rec").Rows.Count);
                 DataGridView lista = program.pole<DataGridView>(f, "grid_main");
                 Assert.Equal(1, lista.Rows.Count);
 
-                string notatka = null;
+                string notatka = null, bez_bazy = null;
+                string nie_ma_bazy = program.serwer.Replace("3306", "1");   // utracone połączenie
+                System.Globalization.CultureInfo kultura = System.Threading.Thread.CurrentThread.CurrentCulture;
                 ok.gdy("form_zlecenie", z =>
                 {
+                    // kultura z datą dzień.miesiąc.rok: czasy zapisu nie zależą od niej
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pl-PL");
                     wew.gdy("form_szabl", s =>
                     {
                         program.wywolaj(s, "lb_new_LinkClicked", s, null);
@@ -43,25 +49,48 @@ namespace TALTAREL.Tests
                         program.pole<RichTextBox>(s, "rt_tresc").Text = "Kontrola: <<NAZWISKO>>";
                         program.wywolaj(s, "lb_save_LinkClicked", s, null);
                         program.wywolaj(s, "show_one", 0);
+                        program.wywolaj(s, "lb_kor_LinkClicked", s, null);
+                        program.wywolaj(s, "lb_save_LinkClicked", s, null);
+                        MySqlConnection c = program.pole<MySqlConnection>(s, "sc");
+                        c.ConnectionString = nie_ma_bazy;
+                        program.wywolaj(s, "lb_kor_LinkClicked", s, null);
+                        program.pole<RichTextBox>(s, "rt_tresc").Text = "zmiana";
+                        program.wywolaj(s, "lb_save_LinkClicked", s, null);
+                        bez_bazy = program.pole<RichTextBox>(s, "rt_tresc").Text;
+                        c.ConnectionString = program.cs(baza);
+                        program.wywolaj(s, "show_one", 0);
                         program.wywolaj(s, "bt_ok_Click", s, EventArgs.Empty);
                     });
                     program.wywolaj(z, "lb_szab_LinkClicked", z, null);
                     notatka = program.pole<RichTextBox>(z, "rt_akt").Text;
                     program.wywolaj(z, "bt_add_Click", z, EventArgs.Empty);
+                    MySqlConnection cz = program.pole<MySqlConnection>(z, "sc");
+                    cz.ConnectionString = nie_ma_bazy;
+                    program.pole<RichTextBox>(z, "rt_akt").Text = "druga";
+                    program.wywolaj(z, "bt_add_Click", z, EventArgs.Empty);
+                    Assert.Equal("druga", program.pole<RichTextBox>(z, "rt_akt").Text);   // nie zapisana - zostaje w polu
+                    cz.ConnectionString = program.cs(baza);
+                    System.Threading.Thread.CurrentThread.CurrentCulture = kultura;   // usługa: daty poza tym zestawem
 
                     wew.gdy("f_dod_poz", d => program.wywolaj(d, "bt_dod_Click", d, EventArgs.Empty));
                     program.wywolaj(z, "lb_dod_LinkClicked", z, null);
 
-                    wew.odpowiedz = DialogResult.Yes;
+                    wew.odpowiedz = wew2.odpowiedz = DialogResult.Yes;
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pl-PL");
                     program.wywolaj(z, "bt_zak_Click", z, EventArgs.Empty);
                 });
                 program.wywolaj(f, "grid_main_CellDoubleClick", lista, new DataGridViewCellEventArgs(0, 0));
+                System.Threading.Thread.CurrentThread.CurrentCulture = kultura;
 
                 f.Hide();
+                Assert.Equal("zmiana", bez_bazy);
+                Assert.Contains("Brak połączenia z bazą danych. Szablon nie został zapisany.", wew2.komunikaty);
+                Assert.Equal(1L, program.sql1(baza, "SELECT COUNT(*) FROM CV_SZABL WHERE time_rej > NOW() - INTERVAL 1 HOUR AND time_upd > NOW() - INTERVAL 1 HOUR"));
+                Assert.Contains("Notatka nie została zapisana...", wew.komunikaty.Concat(wew2.komunikaty));
                 Assert.Equal("Kontrola: Szachrajka", notatka);
                 Assert.Equal(notatka, program.sql1(baza, "SELECT opis FROM CV_ZLEC_INFO WHERE zlecenie=1"));
                 Assert.Equal(1L, program.sql1(baza, "SELECT COUNT(*) FROM CV_ZLEC_DET WHERE zlecenie=1"));
-                Assert.Equal("KAS", program.sql1(baza, "SELECT status FROM CV_ZLECENIA WHERE zlecenie=1"));
+                Assert.Equal("KAS", program.sql1(baza, "SELECT status FROM CV_ZLECENIA WHERE zlecenie=1 AND time_zak > NOW() - INTERVAL 1 HOUR"));
             }
         }
 
