@@ -269,7 +269,7 @@ namespace TALTAREL.Tests
                     program.pole<TextBox>(w, "tb_imie").Text = "Adam";
                     program.pole<TextBox>(w, "tb_nazwisko").Text = "Nowy";
                     MySql.Data.MySqlClient.MySqlConnection c = program.pole<MySql.Data.MySqlClient.MySqlConnection>(w, "sc");
-                    c.ConnectionString = program.serwer.Replace("3306", "1");   // utracone połączenie
+                    c.ConnectionString = program.bez_bazy;
                     program.pole<Button>(w, "bt_save").PerformClick();
                     otwarte = !w.IsDisposed;
                     c.ConnectionString = program.cs(B);

@@ -169,7 +169,7 @@ namespace TALTAREL.Tests
                 Assert.False(program.pole<Timer>(g, "tm").Enabled);   // zamknięty grafik nie tyka
 
                 // bez bazy: komunikat zamiast okna grafiku
-                typeof(Form_KLINIKA).GetField("cs", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(f, program.serwer.Replace("3306", "1"));
+                typeof(Form_KLINIKA).GetField("cs", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(f, program.bez_bazy);
                 int okien = Application.OpenForms.Count;
                 program.wywolaj(f, "bt_grafik_Click", f, EventArgs.Empty);
                 Assert.Equal(okien, Application.OpenForms.Count);

@@ -16,6 +16,9 @@ namespace TALTAREL.Tests
     {
         public const string serwer = "Server = '127.0.0.1'; Port = 3306; Uid = 'taltarel'; Pwd = 'taltarel';";
 
+        /// <summary>Port, na którym nie słucha żaden serwer: utracone połączenie z bazą.</summary>
+        public static readonly string bez_bazy = serwer.Replace("Port = 3306", "Port = 1");
+
         public static string cs(string baza)
         {
             return serwer + " Database = '" + baza + "';";

@@ -35,8 +35,7 @@ namespace TALTAREL.Tests
                 DataGridView lista = program.pole<DataGridView>(f, "grid_main");
                 Assert.Equal(1, lista.Rows.Count);
 
-                string notatka = null, bez_bazy = null;
-                string nie_ma_bazy = program.serwer.Replace("3306", "1");   // utracone połączenie
+                string notatka = null, tresc_bez_bazy = null;
                 System.Globalization.CultureInfo kultura = System.Threading.Thread.CurrentThread.CurrentCulture;
                 ok.gdy("form_zlecenie", z =>
                 {
@@ -52,11 +51,11 @@ namespace TALTAREL.Tests
                         program.wywolaj(s, "lb_kor_LinkClicked", s, null);
                         program.wywolaj(s, "lb_save_LinkClicked", s, null);
                         MySqlConnection c = program.pole<MySqlConnection>(s, "sc");
-                        c.ConnectionString = nie_ma_bazy;
+                        c.ConnectionString = program.bez_bazy;
                         program.wywolaj(s, "lb_kor_LinkClicked", s, null);
                         program.pole<RichTextBox>(s, "rt_tresc").Text = "zmiana";
                         program.wywolaj(s, "lb_save_LinkClicked", s, null);
-                        bez_bazy = program.pole<RichTextBox>(s, "rt_tresc").Text;
+                        tresc_bez_bazy = program.pole<RichTextBox>(s, "rt_tresc").Text;
                         c.ConnectionString = program.cs(baza);
                         program.wywolaj(s, "show_one", 0);
                         program.wywolaj(s, "bt_ok_Click", s, EventArgs.Empty);
@@ -65,7 +64,7 @@ namespace TALTAREL.Tests
                     notatka = program.pole<RichTextBox>(z, "rt_akt").Text;
                     program.wywolaj(z, "bt_add_Click", z, EventArgs.Empty);
                     MySqlConnection cz = program.pole<MySqlConnection>(z, "sc");
-                    cz.ConnectionString = nie_ma_bazy;
+                    cz.ConnectionString = program.bez_bazy;
                     program.pole<RichTextBox>(z, "rt_akt").Text = "druga";
                     program.wywolaj(z, "bt_add_Click", z, EventArgs.Empty);
                     Assert.Equal("druga", program.pole<RichTextBox>(z, "rt_akt").Text);   // nie zapisana - zostaje w polu
@@ -83,7 +82,7 @@ namespace TALTAREL.Tests
                 System.Threading.Thread.CurrentThread.CurrentCulture = kultura;
 
                 f.Hide();
-                Assert.Equal("zmiana", bez_bazy);
+                Assert.Equal("zmiana", tresc_bez_bazy);
                 Assert.Contains("Brak połączenia z bazą danych. Szablon nie został zapisany.", wew2.komunikaty);
                 Assert.Equal(1L, program.sql1(baza, "SELECT COUNT(*) FROM CV_SZABL WHERE time_rej > NOW() - INTERVAL 1 HOUR AND time_upd > NOW() - INTERVAL 1 HOUR"));
                 Assert.Contains("Notatka nie została zapisana...", wew.komunikaty.Concat(wew2.komunikaty));
